@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Ad network that serves banners; NONE turns banners off.
+/// </summary>
+enum BannerAdType
+{
+    NONE,UNITY,ADMOB
+}

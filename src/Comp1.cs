@@ -1,0 +1,32 @@
+using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using _11SkyLegend.Scripts.Gameplay.game.util;
+using UnityEngine;
+
+public class Comp1 : RecursiveRecycleGoRoot
+{
+    private void OnEnable()
+    {
+        // The existing ghost child check stops a re-enabled pooled root from adding a second
+        // ghost.
+        if (GetComponentInChildren<GhostSpriteController>() != null)
+        {
+            return;
+        }
+
+        // Half a second after enabling, one ghost appears at the origin.
+        AsyncUtil.Delay(0.5f, Prepare);
+    }
+
+    void Prepare()
+    {
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.zero, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+    }
+
+    void Update()
+    {
+    }
+    public override void CleanSelf()
+    {
+        
+    }
+}

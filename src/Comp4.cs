@@ -1,0 +1,33 @@
+using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using _11SkyLegend.Scripts.Gameplay.game.util;
+using UnityEngine;
+
+public class Comp4 : RecursiveRecycleGoRoot
+{
+    private void OnEnable()
+    {
+        // Skip if any ghost already exists below, so re-enabling does not add a second column.
+        if (GetComponentInChildren<GhostSpriteController>() != null)
+        {
+            return;
+        }
+        Prepare();
+    }
+
+    void Prepare()
+    {
+        // Column centred on the root at y = -30, -10, 10, 30, spaced 20 units apart.
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*30, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*10, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*10, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*30, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+    }
+
+    void Update()
+    {
+    }
+    public override void CleanSelf()
+    {
+        
+    }
+}

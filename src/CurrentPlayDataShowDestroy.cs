@@ -1,0 +1,19 @@
+using brilerel;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CurrentPlayDataShowDestroy : MonoBehaviour
+{
+    private Text text;
+    private void Start()
+    {
+        text = GetComponent<Text>();
+    }
+    
+    
+    void Update()
+    {
+        // Rewritten every frame; needs a Text on this object.
+        text.text = CurrentPlayRecordManager.instance.ghost_destroyed + "";
+    }
+}

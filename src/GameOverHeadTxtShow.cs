@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Caption used on the game-over screen.
+/// </summary>
+public class GameOverHeadTxtShow : BaseTxtUpdateShow
+{
+    protected override string GetStr()
+    {
+        return LangManager.GetDesc(10001);
+    }
+}

@@ -1,0 +1,41 @@
+using _11SkyLegend.Scripts.Gameplay.game.util;
+using UnityEngine;
+
+/// <summary>在游戏初期生成一些水流用于Check水流 在游戏展示中也使用了！</summary>
+public class InitGenFlow : MonoBehaviour
+{
+    /// <summary>
+    /// Spawns two normal flows and one boost flow, once at start.
+    /// </summary>
+    void Start()
+    {
+        GenFlow();
+        GenFlow();
+        GenFlowBoost();
+    }
+
+    void Update()
+    {
+        
+    }
+
+    private void GenFlow()
+    {
+        // A random point within 50 units of a spot 50 units below this object, with z 0. The boost
+        // flow uses a 100 unit radius.
+        var vector2 = Random.insideUnitCircle * 50 + new Vector2(transform.position.x, transform.position.y - 50);
+        var os = MonoSingletion<ObjectPool>.Instance.GetObj(
+            GameUtil.GetHolder().transform, vector2,
+            "Prefabs/Gameplay/01.Sprites/Neutral/FlowTail");
+        os.GetComponent<RiverTrailSprite>().CleanSelf();
+    }
+    
+    private void GenFlowBoost()
+    {
+        var vector2 = Random.insideUnitCircle * 100 + new Vector2(transform.position.x, transform.position.y - 50);
+        var os = MonoSingletion<ObjectPool>.Instance.GetObj(
+            GameUtil.GetHolder().transform, vector2,
+            "Prefabs/Gameplay/01.Sprites/Neutral/FlowTailBoost");
+        os.GetComponent<RiverTrailSprite>().CleanSelf();
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Ad network that serves interstitial ads.
+/// </summary>
+enum InterstitialAdType
+{
+    UNITY,ADMOB
+
+}

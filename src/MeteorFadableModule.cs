@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using _11SkyLegend.Scripts.Gameplay.game.util;
+using UnityEngine;
+
+/// <inheritdoc />
+public class MeteorFadableModule : FadableModule
+{
+    private List<Coroutine> tasks = new List<Coroutine>();
+    public int depth = 100;
+
+    private bool FiringBl;
+
+    private Vector3 direct;
+
+    /// <summary>
+    /// Picks one drift direction for this batch and schedules firing after 10 s. The coroutine is
+    /// kept so FadeOut can stop it.
+    /// </summary>
+    public override void DoFadeIn(bool initDo)
+    {
+        base.DoFadeIn(initDo);
+
+        // insideUnitCircle gives a Vector2, so the direction has z 0.
+        direct = Random.insideUnitCircle;
+
+        var delay = AsyncUtil.Delay(10, Firing);
+
+        tasks.Add(delay);
+    }
+
+    /// <summary>
+    /// Stops every stored coroutine and empties the list, so nothing fires after fade-out.
+    /// </summary>
+    public override void FadeOut()
+    {
+        base.FadeOut();
+        foreach (var task in tasks)
+        {
+            AsyncUtil.StopCoroutine(task);
+        }
+
+        tasks.Clear();
+    }
+
+
+    //开火！
+    public void Firing()
+    {
+        AsyncUtil.ScheduleDoWithRef(0, 10, FireOne, tasks);
+    }
+
+    private void FireOne()
+    {
+        var vector3 = GameUtil.GetPlayer().transform.position;
+        var vector2 = Random.insideUnitCircle;
+        // Random within 2000 units of the player in x and y, then shifted depth up and depth
+        // forward. With depth 100 that is 100 above and 100 ahead.
+        var worldPos = new Vector3(vector2.x, vector2.y, 0) * 2000 +
+                       vector3 + Vector3.up * depth +
+                       Vector3.forward * depth;
+
+        var obj = MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform,
+            worldPos, "Prefabs/Gameplay/02.Ambient/Ambient/Meteor");
+        obj.GetComponent<MeteorSpriteController>().Fire(direct);
+    }
+}

@@ -1,0 +1,34 @@
+using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using UnityEngine;
+
+/// <inheritdoc />
+public class ObjectHolder : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+
+    /// <summary>
+    /// Recycles each direct child through its RecursiveRecycleGoRoot components. Children without
+    /// one are left as they are.
+    /// </summary>
+    public void Clean()
+    {
+        foreach (Transform transform in transform)
+        {
+            var components = transform.GetComponents<RecursiveRecycleGoRoot>();
+            if (components != null)
+            {
+                foreach (var recursiveRecycleGoRoot in components)
+                {
+                    recursiveRecycleGoRoot.RootRecycleSelf();
+                }
+            }
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Ad network that serves rewarded ads.
+/// </summary>
+enum RewardedAdType
+{
+    UNITY,ADMOB
+}

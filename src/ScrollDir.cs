@@ -1,0 +1,7 @@
+/// <summary>
+/// Axis along which a view scrolls.
+/// </summary>
+public enum ScrollDir
+{
+    Horizontal,Vertical
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TestTrail : MonoBehaviour
+{
+
+	void OnEnable () {
+	   
+	}
+	
+	
+}

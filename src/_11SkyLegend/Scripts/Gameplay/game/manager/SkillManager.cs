@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Endless_Missiles.Scripts.Gameplay.ui.joystick;
+
+namespace _11SkyLegend.Scripts.Gameplay.game.manager
+{
+    /// <summary>
+    /// Maps skill ids to skill objects; 1 is dash and 2 is pop.
+    /// </summary>
+    public class SkillManager : SceneSingleton<SkillManager>
+    {
+        private Dictionary<int, BaseSkill> hasSkill = new Dictionary<int, BaseSkill>();
+
+        public void Start()
+        {
+            hasSkill.Add(1, new SkillDash());
+            hasSkill.Add(2, new SkillPop());
+        }
+
+
+        /// <summary>
+        /// Unknown ids return false rather than throwing.
+        /// </summary>
+        public bool UserSkill(int skillId)
+        {
+            if (hasSkill.ContainsKey(skillId))
+            {
+                return hasSkill[skillId].Use();
+            }
+            else
+            {
+                return false;
+            }
+        }
+    }
+}

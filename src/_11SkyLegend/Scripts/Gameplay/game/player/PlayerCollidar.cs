@@ -1,0 +1,67 @@
+using UnityEngine;
+using DranoVel;
+using _11SkyLegend.Scripts.Gameplay.game.util;
+
+namespace _11SkyLegend.Scripts.Gameplay.game.player
+{
+    /// <summary>
+    /// Routes player contacts by tag: Boost heals one point, Ghost deals one point of damage from
+    /// the ghost's position, Crystal is matched but does nothing.
+    /// </summary>
+    public class PlayerCollidar : MonoBehaviour
+    {
+        #region 初始化
+
+        PlayerSpriteHealthManager m_playerSpriteHealthManager;
+        EnegyController m_EnegyController;
+
+
+        private void Start()
+        {
+            GameObject player = GameUtil.GetPlayer();
+            m_playerSpriteHealthManager = player.GetComponent<PlayerSpriteHealthManager>();
+            m_EnegyController = player.GetComponent<EnegyController>();
+        }
+
+        #endregion
+
+        private void OnCollisionEnter(Collision collision)
+        {
+            string tag = collision.collider.tag;
+            if (tag.Equals("Crystal"))
+            {
+            }
+            else if (tag.Equals("Boost"))
+            {
+                // Boost heals whether it arrives as a solid collision or as a trigger, so either
+                // collider setup on the pickup works.
+                m_playerSpriteHealthManager.recover(1);
+            }
+            else if (tag.Equals("Ghost"))
+            {
+                m_playerSpriteHealthManager.OnDamage(1, collision.transform.position);
+            }
+        }
+
+        private void OnTriggerEnter(Collider collider)
+        {
+            if (collider.tag.Equals("Boost"))
+            {
+                m_playerSpriteHealthManager.recover(1);
+            }
+        }
+
+
+        private void OnTriggerStay(Collider other)
+        {
+            // Fires every physics step while inside the zone, and the zone's parent object is
+            // handed over as the flow to follow, so the flow zone collider must sit one level
+            // below its flow object.
+            if (other.tag.Equals(TagConstant.FlowZone))
+            {
+                GameUtil.GetPlayer().GetComponent<OutForceReceiver>().FollowFlow(other.gameObject.transform.parent
+                    .gameObject);
+            }
+        }
+    }
+}
