@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using _11SkyLegend.Scripts.Gameplay.game.manager;
 using _11SkyLegend.Scripts.Gameplay.game.sound;
 using _11SkyLegend.Scripts.Gameplay.game.util;
-using Core.Lfx.Unity;
-using Core.Lib;
 using brilerel;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using _11SkyLegend.Scripts.Gameplay.game.util;
-using Endless_Missiles.Scripts.Gameplay.sprite.missile;
 using Endless_Missiles.Scripts.Gameplay.ui.joystick;
 using UnityEngine;
 using UnityEngine.UI;

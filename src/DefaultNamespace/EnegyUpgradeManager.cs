@@ -1,5 +1,4 @@
 using _11SkyLegend.Scripts.Gameplay;
-using _11SkyLegend.Scripts.Gameplay.game.manager.uidefault;
 
 
 namespace DefaultNamespace

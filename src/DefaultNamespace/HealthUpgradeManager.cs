@@ -1,6 +1,5 @@
 using UnityEngine;
 using _11SkyLegend.Scripts.Gameplay;
-using _11SkyLegend.Scripts.Gameplay.game.manager.uidefault;
 
 namespace DefaultNamespace
 {

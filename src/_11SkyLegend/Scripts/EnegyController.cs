@@ -1,8 +1,5 @@
 using _11SkyLegend.Scripts.Gameplay;
-using _11SkyLegend.Scripts.Gameplay.enums;
-using _11SkyLegend.Scripts.Gameplay.game.bonus;
 using _11SkyLegend.Scripts.Gameplay.game.manager;
-using _11SkyLegend.Scripts.Gameplay.game.notify;
 using _11SkyLegend.Scripts.Gameplay.game.sprite.move;
 using _11SkyLegend.Scripts.Gameplay.game.ui;
 using _11SkyLegend.Scripts.Gameplay.game.util;

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace _11SkyLegend.Scripts.Gameplay
 {
-    public interface IDataProvider
+    public interface IUpgradableDataProvider
     {
         int GetMaxHealth();
         int GetCurrentHealth();
@@ -17,7 +17,7 @@ namespace _11SkyLegend.Scripts.Gameplay
     /// <summary>
     /// Holds the upgraded maximum health and energy and stores them in PlayerPrefs.
     /// </summary>
-    public class UpgradableDataProvider:MonoSingletion<UpgradableDataProvider>,IDataProvider
+    public class UpgradableDataProvider:MonoSingletion<UpgradableDataProvider>,IUpgradableDataProvider,IDataProvider
     {
         private GameObject player;
 

@@ -1,5 +1,4 @@
 using System;
-using _11SkyLegend.Scripts.Gameplay.game.state;
 using UnityEngine;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.manager

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using _11SkyLegend.Scripts.Gameplay.game.manager.eevent;
 using _11SkyLegend.Scripts.Gameplay.game.sound;
 using _11SkyLegend.Scripts.Gameplay.game.util;
-using _11SkyLegend.Scripts.Gameplay.game.vfx;
 using Endless_Missiles.Scripts.Gameplay.ui.joystick;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.manager

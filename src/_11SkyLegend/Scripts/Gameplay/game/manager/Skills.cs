@@ -1,16 +1,9 @@
 using _11SkyLegend.Scripts.Gameplay.game.common;
-using _11SkyLegend.Scripts.Gameplay.game.effect;
 using _11SkyLegend.Scripts.Gameplay.game.manager;
 using _11SkyLegend.Scripts.Gameplay.game.manager.eevent;
-using _11SkyLegend.Scripts.Gameplay.game.enemy;
-using _11SkyLegend.Scripts.Gameplay.game.mission;
-using _11SkyLegend.Scripts.Gameplay.game.plot;
 using _11SkyLegend.Scripts.Gameplay.game.sound;
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
-using _11SkyLegend.Scripts.Gameplay.game.state;
 using _11SkyLegend.Scripts.Gameplay.game.util;
-using _11SkyLegend.Scripts.Gameplay.game.vfx;
-using _11SkyLegend.Scripts.Gameplay.guide;
 using DranoVel;
 using brilerel.util;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using _11SkyLegend.Scripts.Gameplay.game.ambient.spawn;
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using _11SkyLegend.Scripts.Gameplay.game.drop;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
 

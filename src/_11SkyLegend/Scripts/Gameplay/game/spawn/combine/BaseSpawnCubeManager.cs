@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using _11SkyLegend.Scripts.Gameplay.game.controller.mapscene;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
 

@@ -1,0 +1,83 @@
+// Stand-in for Unity's UnityEvent family: listeners added in code, called in order by Invoke.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        private List<Delegate> m_Calls = new List<Delegate>();
+
+        protected void AddCall(Delegate call)
+        {
+            if (call != null)
+            {
+                m_Calls.Add(call);
+            }
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            m_Calls.RemoveAll(c => c.Equals(call));
+        }
+
+        protected Delegate[] PrepareInvoke()
+        {
+            return m_Calls.ToArray();
+        }
+
+        public void RemoveAllListeners()
+        {
+            m_Calls.Clear();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (Delegate call in PrepareInvoke())
+            {
+                ((UnityAction)call)();
+            }
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction<T0> call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (Delegate call in PrepareInvoke())
+            {
+                ((UnityAction<T0>)call)(arg0);
+            }
+        }
+    }
+}
