@@ -56,48 +56,15 @@ namespace UnityEngine
             foreach (string line in File.ReadAllLines(Path))
             {
                 string[] parts = line.Split('\t');
-                if (parts.Length != 3)
-                {
-                    continue;
-                }
-                string key = Unescape(parts[0]);
                 if (parts[1] == "int")
                 {
-                    values[key] = int.Parse(parts[2], CultureInfo.InvariantCulture);
-                }
-                else if (parts[1] == "float")
-                {
-                    values[key] = float.Parse(parts[2], CultureInfo.InvariantCulture);
+                    values[parts[0]] = int.Parse(parts[2], CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    values[key] = Unescape(parts[2]);
+                    values[parts[0]] = float.Parse(parts[2], CultureInfo.InvariantCulture);
                 }
             }
-        }
-
-        static string Escape(string s)
-        {
-            return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        }
-
-        static string Unescape(string s)
-        {
-            var sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                if (c == '\\' && i + 1 < s.Length)
-                {
-                    char n = s[++i];
-                    sb.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
         }
 
         static T Get<T>(string key, T defaultValue)
@@ -128,11 +95,6 @@ namespace UnityEngine
             return Get(key, defaultValue);
         }
 
-        public static string GetString(string key, string defaultValue = "")
-        {
-            return Get(key, defaultValue);
-        }
-
         public static void SetInt(string key, int value)
         {
             Set(key, value);
@@ -143,47 +105,24 @@ namespace UnityEngine
             Set(key, value);
         }
 
-        public static void SetString(string key, string value)
-        {
-            Set(key, value ?? "");
-        }
-
         public static bool HasKey(string key)
         {
             Load();
             return values.ContainsKey(key);
         }
 
-        public static void DeleteKey(string key)
-        {
-            Load();
-            if (values.Remove(key))
-            {
-                dirty = true;
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            Load();
-            values.Clear();
-            dirty = true;
-        }
-
-        public static void Save()
+        static void Save()
         {
             Load();
             var sb = new StringBuilder();
             foreach (KeyValuePair<string, object> pair in values)
             {
-                string type = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
+                string type = pair.Value is int ? "int" : "float";
                 string text = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture)
-                    : pair.Value is int i ? i.ToString(CultureInfo.InvariantCulture)
-                    : Escape((string)pair.Value);
-                sb.Append(Escape(pair.Key)).Append('\t').Append(type).Append('\t').Append(text).Append('\n');
+                    : ((int)pair.Value).ToString(CultureInfo.InvariantCulture);
+                sb.Append(pair.Key).Append('\t').Append(type).Append('\t').Append(text).Append('\n');
             }
-            string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path));
-            Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)));
             File.WriteAllText(Path, sb.ToString());
             dirty = false;
         }
