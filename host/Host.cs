@@ -232,7 +232,7 @@ namespace GameHost
             {
                 s.Append($"sky: {m.name}\n");
             }
-            foreach (var a in Shown<AudioSource>().Where(a => a.isPlaying))
+            foreach (var a in Shown<AudioSource>().Where(a => a.isPlaying && a.volume > 0))
             {
                 s.Append($"sound: {a.name} {(a.clip != null ? a.clip.name : "")}\n");
             }

@@ -65,9 +65,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
                 return;
             }
 
-            lastUptime = Time.time;
-
             _2_update();
+            lastUptime = Time.time;
             Refresh4Debug();
         }
 
@@ -89,6 +88,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             colors_bak = new Color[size];
             sunIntensity = new float[size];
             Prepare();
+            lastUptime = Time.time;
         }
 
         #region Daycontroller
@@ -242,8 +242,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
         private  void _2NormalUpdateTime()
         {
-            // For example deltaTime 0.02 with 30 seconds per hour adds about 0.00067 hours.
-            float addtime = Time.deltaTime / _2_innerTimeInHour;
+            // Adds the time since the last update, as updates are throttled: 0.06 seconds with 30
+            // seconds per hour adds 0.002 hours.
+            float addtime = (Time.time - lastUptime) / _2_innerTimeInHour;
             now_hour += addtime;
             // Wraps past 24 back toward 0; a value of exactly 24 stays and reads keyframe 24.
             if (now_hour > 24)
