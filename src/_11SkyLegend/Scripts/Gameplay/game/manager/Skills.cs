@@ -120,8 +120,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
         public override bool Use_Consume()
         {
-            // Finds the player by the name "Player" rather than through GameUtil.
-            if (GameObject.Find("Player").GetComponent<EnegyController>().Consume(1))
+            if (GameUtil.GetPlayer().GetComponent<EnegyController>().Consume(1))
             {
                 // Sends a skill_dash score type, so the combo treats pop and dash as one type.
                 EventManager.Instance.SendEvent(new ScoreEvent(ScoreEventType.skill_dash, GameUtil.GetPlayerPos()));
