@@ -154,7 +154,7 @@ namespace GameHost
         {
             root.tag = "Crystal";
             root.AddComponent<CrystalController>();
-            Sphere(root, 2, true);
+            Sphere(root, 2, false);
         }
 
         static void Pop(GameObject root)

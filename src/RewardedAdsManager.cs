@@ -46,6 +46,11 @@ public class RewardedAdsManager : MonoSingletion<RewardedAdsManager>, IUnityAdsL
         }
     }
 
+    void OnDestroy()
+    {
+        Advertisement.RemoveListener(this);
+    }
+
     private void PrepareAds4ShowStraightRewardedVideo()
     {
         UIManager.Instance.ShowAlertUIWithTitl(LangManager.GetDesc(700001),LangManager.GetDesc(700002),ShowStraightRewardedVideo);

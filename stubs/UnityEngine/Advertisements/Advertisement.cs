@@ -22,6 +22,11 @@ namespace UnityEngine.Advertisements
             }
         }
 
+        public static void RemoveListener(IUnityAdsListener listener)
+        {
+            s_Listeners.Remove(listener);
+        }
+
         public static bool IsReady(string placementId)
         {
             return isInitialized;

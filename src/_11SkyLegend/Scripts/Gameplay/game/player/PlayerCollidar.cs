@@ -1,12 +1,13 @@
 using UnityEngine;
 using DranoVel;
+using _11SkyLegend.Scripts.Gameplay.game.manager.eevent;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.player
 {
     /// <summary>
     /// Routes player contacts by tag: Boost heals one point, Ghost deals one point of damage from
-    /// the ghost's position, Crystal is matched but does nothing.
+    /// the ghost's position, Crystal is collected (one gem) and goes back to the pool.
     /// </summary>
     public class PlayerCollidar : MonoBehaviour
     {
@@ -30,6 +31,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.player
             string tag = collision.collider.tag;
             if (tag.Equals("Crystal"))
             {
+                MonoSingletion<EventManager>.Instance.SendEvent(new RecordEvent(RecordEventType.collect, 1));
+                ObjectPool.Instance.RecycleCleanStatusAsGoRoot(collision.gameObject);
             }
             else if (tag.Equals("Boost"))
             {

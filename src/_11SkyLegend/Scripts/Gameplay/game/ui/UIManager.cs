@@ -237,8 +237,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
 
         public void RtnWeather()
         {
-            // Rerolling the weather costs 20 coins. HasEnough only checks the balance, and the
-            // shown confirm path in RandomDay never deducts coins.
+            // Rerolling the weather costs 20 coins. HasEnough only checks the balance; RandomDay
+            // spends them once the alert is confirmed.
             int rtnFormCost = 20;
 
             string proceedMsg;
@@ -252,12 +252,13 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             else
             {
                 string close = LangManager.GetDesc(60005);
-                UIManager.Instance.ShowCancelUIWithTitle(LangManager.GetDesc(60007), close);        
+                UIManager.Instance.ShowCancelUIWithTitle(LangManager.GetDesc(60009), close);        
             }
         }
 
         private void RandomDay()
         {
+            CoinManager.Instance.RemoveCoins(ConsumeCoinController.Instance.everyDice);
             DayManager.Instance.RandomTime();
             SkyCloudManage.Instance.RandomTime();
             SkyWeatherManage.Instance.RandomTime();
