@@ -6,7 +6,9 @@ using System.Linq;
 using System.Text;
 using _11SkyLegend.Scripts;
 using _11SkyLegend.Scripts.Gameplay.game.interact;
+using _11SkyLegend.Scripts.Gameplay.game.interact.strat;
 using _11SkyLegend.Scripts.Gameplay.game.manager;
+using brilerel;
 using DranoVel;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -24,6 +26,8 @@ namespace GameHost
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Engine.Reset();
             EntryLoadManager.FirstEntry = true;
+            MissionConfig.instance = new MissionConfig();
+            SwipeDashStrat.interact_disable = false;
             Prefabs.Register();
             Engine.RegisterScene(0, BootScene.Build);
             Engine.RegisterScene(3, () =>

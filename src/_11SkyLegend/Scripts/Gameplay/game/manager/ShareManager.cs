@@ -1,10 +1,12 @@
 using System;
+using System.IO;
+using UnityEngine;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.manager
 {
     /// <summary>
-    /// Share, rate and photo. There is no device share sheet or screen here, so sharing and the
-    /// screenshot only print what they would do.
+    /// Share, rate and photo. The photo is a screenshot saved under the app's data folder; there is
+    /// no device share sheet here, so sharing prints what it hands on.
     /// </summary>
     public class ShareManager : MonoSingletion<ShareManager>
     {
@@ -13,14 +15,17 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         /// </summary>
         public string AppUrl;
 
+        private const string ScreenshotName = "screenshot.png";
+
         public void NativeShare()
         {
-            Console.WriteLine("share: " + LangManager.GetDesc(10000) + " " + AppUrl);
+            string file = Path.Combine(Application.persistentDataPath, ScreenshotName);
+            Console.WriteLine("share: " + file + " " + LangManager.GetDesc(10000) + " " + AppUrl);
         }
 
         public void CreateScreenshot()
         {
-            Console.WriteLine("screenshot");
+            ScreenCapture.CaptureScreenshot(ScreenshotName);
         }
     }
 }

@@ -323,6 +323,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             // ShowCancelUIWithTitle must not be called before it runs.
             AlertShow = UIManager.Instance.AlertShowUI.GetComponent<AlertShow>();
             CancelShow = UIManager.Instance.CancelShowUI.GetComponent<CancelShow>();
+            RefreshVolumn();
         }
 
         public void ShowAlertUIWithTitl(string title, string msg, AlertShow.Proceed ProceedConsume)
