@@ -16,6 +16,7 @@ public class DecDistanceShow : MonoBehaviour
     void Update()
     {
         int m = GameUtil.GetDistanceInt();
+        brilerel.CurrentPlayRecordManager.instance.UpdateFlyDistance(m);
         bool minus = false;
         // The sign is stripped before formatting and added back after, so -1500 shows "-1.5 km".
         if (m < 0)

@@ -51,10 +51,12 @@ public class GameManager : MonoSingletion<GameManager>
 
     /// <summary>
     /// The player is activated first, because GamePlayStateManager.OnEnable finds it by name.
-    /// Turning the play state off and on again runs its OnEnable for every new round.
+    /// Turning the player and the play state off and on again runs their OnEnable for every new
+    /// round, so the player starts with full health.
     /// </summary>
     public void StartGamePlay()
     {
+        player.SetActive(false);
         player.SetActive(true);
         gamePlayState.SetActive(false);
         gamePlayState.SetActive(true);

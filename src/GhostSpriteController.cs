@@ -12,14 +12,24 @@ using UnityEngine;
 /// </summary>
 public class GhostSpriteController : RootSpriteController
 {
-    private void OnTriggerEnter(Collider other)
+    /// <summary>
+    /// The contacts of the large AttractMove trigger below reach this object too, so a pop counts
+    /// only while its bubble overlaps the ghost's own collider.
+    /// </summary>
+    private void OnTriggerStay(Collider other)
     {
-        if (other.GetComponent<PopController>() != null)
+        if (other.GetComponent<PopController>() != null && Reached((SphereCollider) other))
         {
             MonoSingletion<EventManager>.Instance.SendEvent(new RecordEvent(RecordEventType.enemy_destroy));
             MonoSingletion<EventManager>.Instance.SendEvent(new ScoreEvent(ScoreEventType.pop_destroy, transform.position));
             ExplosionDie();
         }
+    }
+
+    private bool Reached(SphereCollider pop)
+    {
+        float reach = pop.radius * pop.transform.lossyScale.x + GetComponent<SphereCollider>().radius * transform.lossyScale.x;
+        return Vector3.Distance(pop.transform.position, transform.position) <= reach;
     }
 
     /// <summary>
