@@ -226,10 +226,10 @@ namespace GameHost
 
         static void Comp5(GameObject root)
         {
-            root.AddComponent<Comp5>();
             root.AddComponent<Rotate>();
             var patrol = Child(root, "Patrol");
-            patrol.AddComponent<PatrolMove>().rndBool = true;
+            patrol.AddComponent<PatrolMove>();
+            patrol.AddComponent<Comp5>();
             patrol.AddComponent<HealController>();
             Sphere(patrol, 20, true);
         }

@@ -92,6 +92,7 @@ namespace GameHost
         {
             var music = new GameObject("MusicManager");
             var manager = music.AddComponent<MusicManager>();
+            music.GetComponent<AudioSource>().loop = true;
             manager.logo = Blank.Clip("logo", 5);
             manager.entry = Blank.Clip("entry", 120);
             manager.main = Blank.Clip("main", 180);
@@ -159,6 +160,7 @@ namespace GameHost
             Sound<RainSound>(amb, "RainSound").rain = Blank.Clip("rain", 30);
             Sound<WindSound>(amb, "WindSound").wind = Blank.Clip("wind", 30);
             Sound<HeavyWindSound>(amb, "HeavyWindSound").wind = Blank.Clip("heavy_wind", 30);
+            foreach (var s in amb.GetComponentsInChildren<AudioSource>()) s.loop = true; // rain, wind, heavy wind; not thunder, added below
             Sound<ThunderSound>(amb, "ThunderSound").thunders = Blank.Clips("thunder", 3);
             amb.AddComponent<AmbSoundManager>();
             var effects = new GameObject("EffectSounds");
@@ -178,7 +180,7 @@ namespace GameHost
 
         static void BuildSpawners()
         {
-            new GameObject("SpawnCubeGenManager").AddComponent<SpawnCubeGenManager>().CubeSize = 150;
+            new GameObject("SpawnCubeGenManager").AddComponent<SpawnCubeGenManager>().CubeSize = 450;
             new GameObject("InitGenFlow").AddComponent<InitGenFlow>();
             var flows = new GameObject("FlowGenerator");
             flows.AddComponent<PlayerPos>();

@@ -27,11 +27,5 @@ namespace UnityEngine
             ints[name] = value;
             m_Ints = ints;
         }
-
-        public int GetInteger(string name)
-        {
-            int value;
-            return m_Ints.TryGetValue(name, out value) ? value : 0;
-        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: holds the clip, volume and playing state, and records one-shots; plays no sound.
+// Stand-in for Unity's AudioSource: holds the clip, volume and playing state (over once a non-looping clip has run its length), and records one-shots; plays no sound.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,15 +6,18 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         private float m_Volume = 1f;
+        private bool m_Playing;
+        private float m_EndsAt;
         private List<AudioClip> m_OneShots = new List<AudioClip>();
 
         public AudioClip clip { get; set; }
 
         public bool loop { get; set; }
 
-        public bool mute { get; set; }
-
-        public bool isPlaying { get; private set; }
+        public bool isPlaying
+        {
+            get { return m_Playing && (loop || Time.realtimeSinceStartup < m_EndsAt); }
+        }
 
         public float volume
         {
@@ -29,12 +32,13 @@ namespace UnityEngine
 
         public void Play()
         {
-            isPlaying = clip != null;
+            m_Playing = clip != null;
+            m_EndsAt = m_Playing ? Time.realtimeSinceStartup + clip.length : 0f;
         }
 
         public void Stop()
         {
-            isPlaying = false;
+            m_Playing = false;
         }
 
         public void PlayOneShot(AudioClip clip)

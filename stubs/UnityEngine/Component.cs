@@ -56,19 +56,14 @@ namespace UnityEngine
             return gameObjectField.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObjectField.GetComponent(type);
-        }
-
         public T[] GetComponents<T>()
         {
             return gameObjectField.GetComponents<T>();
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        public T GetComponentInChildren<T>()
         {
-            return gameObjectField.GetComponentInChildren<T>(includeInactive);
+            return gameObjectField.GetComponentInChildren<T>();
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -76,9 +71,9 @@ namespace UnityEngine
             return gameObjectField.GetComponentsInChildren<T>(includeInactive);
         }
 
-        public T GetComponentInParent<T>(bool includeInactive = false)
+        public T GetComponentInParent<T>()
         {
-            return gameObjectField.GetComponentInParent<T>(includeInactive);
+            return gameObjectField.GetComponentInParent<T>();
         }
     }
 

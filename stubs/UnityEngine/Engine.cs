@@ -667,29 +667,6 @@ namespace UnityEngine
             invokes.Add(inv);
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            foreach (Invocation inv in invokes)
-            {
-                if (ReferenceEquals(inv.owner, owner) && (method == null || inv.method == method))
-                {
-                    inv.cancelled = true;
-                }
-            }
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (Invocation inv in invokes)
-            {
-                if (!inv.cancelled && ReferenceEquals(inv.owner, owner) && inv.method == method)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         static void RunTimers()
         {
             for (int i = destroyTimers.Count - 1; i >= 0; i--)

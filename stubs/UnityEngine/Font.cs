@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public class Font : Object
     {
-        public Font()
-        {
-        }
 
         public Font(string name)
         {

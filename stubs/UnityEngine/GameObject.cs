@@ -40,11 +40,6 @@ namespace UnityEngine
             get { return transformField; }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf
         {
             get { return activeField; }
@@ -73,11 +68,6 @@ namespace UnityEngine
             }
             activeField = value;
             Engine.RefreshTree(this);
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         internal void Attach(Component c)
@@ -185,10 +175,10 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        public T GetComponentInChildren<T>()
         {
             var list = new List<T>();
-            Collect(this, list, includeInactive, true);
+            Collect(this, list, false, true);
             return list.Count > 0 ? list[0] : default(T);
         }
 
@@ -226,11 +216,11 @@ namespace UnityEngine
             return false;
         }
 
-        public T GetComponentInParent<T>(bool includeInactive = false)
+        public T GetComponentInParent<T>()
         {
             for (Transform t = transformField; !ReferenceEquals(t, null); t = t.parentField)
             {
-                if (!includeInactive && !t.gameObjectField.activeInHierarchy)
+                if (!t.gameObjectField.activeInHierarchy)
                 {
                     continue;
                 }
@@ -265,19 +255,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.objects)
-            {
-                if (!go.destroyed && go.tag == tag && go.activeInHierarchy)
-                {
-                    list.Add(go);
-                }
-            }
-            return list.ToArray();
         }
     }
 }

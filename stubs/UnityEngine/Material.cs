@@ -53,10 +53,5 @@ namespace UnityEngine
             float value;
             return m_Floats.TryGetValue(name, out value) ? value : 0f;
         }
-
-        public bool HasProperty(string name)
-        {
-            return m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name);
-        }
     }
 }

@@ -44,11 +44,6 @@ namespace UnityEngine
                 get { return m_Constant; }
                 set { m_Constant = value; }
             }
-
-            public static implicit operator MinMaxCurve(float constant)
-            {
-                return new MinMaxCurve(constant);
-            }
         }
 
         public struct EmissionModule

@@ -1,19 +1,11 @@
-// Stand-in for Unity's Renderer: materials (copied for this renderer on first access of material/materials), sorting order and enabled flag; draws nothing.
+// Stand-in for Unity's Renderer: materials (copied for this renderer on first access of material/materials) and sorting order; draws nothing.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
         private Material[] m_Materials = new Material[0];
 
-        public bool enabled { get; set; } = true;
-
         public int sortingOrder { get; set; }
-
-        public Material sharedMaterial
-        {
-            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
-            set { SetSlot(value); }
-        }
 
         public Material[] sharedMaterials
         {

@@ -120,12 +120,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 localEulerAngles
         {
             get { return localRotationField.eulerAngles; }
@@ -136,11 +130,6 @@ namespace UnityEngine
         {
             get { return rotation * Vector3.up; }
             set { rotation = FromTo(Vector3.up, value); }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
         }
 
         public Vector3 forward
@@ -185,11 +174,6 @@ namespace UnityEngine
                 }
                 return t;
             }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
         }
 
         public void SetParent(Transform parent)

@@ -3,9 +3,6 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
-        protected virtual void Awake()
-        {
-        }
 
         protected virtual void OnEnable()
         {
@@ -16,10 +13,6 @@ namespace UnityEngine.EventSystems
         }
 
         protected virtual void OnDisable()
-        {
-        }
-
-        protected virtual void OnDestroy()
         {
         }
 

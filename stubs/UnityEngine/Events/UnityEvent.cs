@@ -21,19 +21,9 @@ namespace UnityEngine.Events
             }
         }
 
-        protected void RemoveCall(Delegate call)
-        {
-            m_Calls.RemoveAll(c => c.Equals(call));
-        }
-
         protected Delegate[] PrepareInvoke()
         {
             return m_Calls.ToArray();
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Calls.Clear();
         }
     }
 
@@ -43,11 +33,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call)
         {
             AddCall(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            RemoveCall(call);
         }
 
         public void Invoke()
@@ -65,11 +50,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call)
         {
             AddCall(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            RemoveCall(call);
         }
 
         public void Invoke(T0 arg0)

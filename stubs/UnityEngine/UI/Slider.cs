@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI Slider: a value kept within [minValue, maxValue] that raises onValueChanged when it changes.
+// Stand-in for Unity's UI Slider: a value kept within [0, maxValue] that raises onValueChanged when it changes.
 using System;
 using UnityEngine.Events;
 
@@ -20,19 +20,6 @@ namespace UnityEngine.UI
         {
             get { return m_OnValueChanged; }
             set { m_OnValueChanged = value; }
-        }
-
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set
-            {
-                if (m_MinValue != value)
-                {
-                    m_MinValue = value;
-                    Set(m_Value, true);
-                }
-            }
         }
 
         public float maxValue
@@ -70,11 +57,6 @@ namespace UnityEngine.UI
                 float t = value < 0f ? 0f : (value > 1f ? 1f : value);
                 this.value = m_MinValue + (m_MaxValue - m_MinValue) * t;
             }
-        }
-
-        public virtual void SetValueWithoutNotify(float input)
-        {
-            Set(input, false);
         }
 
         protected virtual void Set(float input, bool sendCallback)

@@ -24,18 +24,13 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get { return m_IsOn; }
-            set { Set(value, true); }
+            set { Set(value); }
         }
 
         public ToggleGroup group
         {
             get { return m_Group; }
             set { SetToggleGroup(value, true); }
-        }
-
-        public void SetIsOnWithoutNotify(bool value)
-        {
-            Set(value, false);
         }
 
         public bool Press()
@@ -84,11 +79,11 @@ namespace UnityEngine.UI
             }
             if (newGroup != null && newGroup != oldGroup && m_IsOn && IsActive())
             {
-                newGroup.NotifyToggleOn(this, true);
+                newGroup.NotifyToggleOn(this);
             }
         }
 
-        private void Set(bool value, bool sendCallback)
+        private void Set(bool value)
         {
             if (m_IsOn == value)
             {
@@ -100,13 +95,10 @@ namespace UnityEngine.UI
                 if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
                 {
                     m_IsOn = true;
-                    m_Group.NotifyToggleOn(this, sendCallback);
+                    m_Group.NotifyToggleOn(this);
                 }
             }
-            if (sendCallback)
-            {
-                m_OnValueChanged.Invoke(m_IsOn);
-            }
+            m_OnValueChanged.Invoke(m_IsOn);
         }
     }
 }

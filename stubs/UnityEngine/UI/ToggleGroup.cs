@@ -12,7 +12,6 @@ namespace UnityEngine.UI
         public bool allowSwitchOff
         {
             get { return m_AllowSwitchOff; }
-            set { m_AllowSwitchOff = value; }
         }
 
         public void RegisterToggle(Toggle toggle)
@@ -28,7 +27,7 @@ namespace UnityEngine.UI
             m_Toggles.Remove(toggle);
         }
 
-        public void NotifyToggleOn(Toggle toggle, bool sendCallback = true)
+        public void NotifyToggleOn(Toggle toggle)
         {
             foreach (Toggle other in m_Toggles.ToArray())
             {
@@ -36,43 +35,13 @@ namespace UnityEngine.UI
                 {
                     continue;
                 }
-                if (sendCallback)
-                {
-                    other.isOn = false;
-                }
-                else
-                {
-                    other.SetIsOnWithoutNotify(false);
-                }
+                other.isOn = false;
             }
         }
 
         public bool AnyTogglesOn()
         {
             return m_Toggles.Exists(t => t.isOn);
-        }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            return m_Toggles.FindAll(t => t.isOn);
-        }
-
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool oldAllowSwitchOff = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (Toggle toggle in m_Toggles.ToArray())
-            {
-                if (sendCallback)
-                {
-                    toggle.isOn = false;
-                }
-                else
-                {
-                    toggle.SetIsOnWithoutNotify(false);
-                }
-            }
-            m_AllowSwitchOff = oldAllowSwitchOff;
         }
     }
 }
