@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using _11SkyLegend.Scripts;
@@ -16,46 +17,16 @@ namespace Game.Tests
 {
     public class FlightTest : GameTest
     {
-        static SpriteSpawner spared;
-
-        public FlightTest()
-        {
-            spared = null;
-        }
-
-        // The world's comps put ghosts near the start, and one touch ends the entry or the round by
-        // luck; before every frame they go back to the pool the game's own way (the spawner's stay
-        // while it is spared). Waits run frame by frame for that.
-        static string Go(params string[] commands)
-        {
-            var screen = "";
-            foreach (var command in commands)
-            {
-                var wait = command.StartsWith("wait ");
-                var frames = wait ? Mathf.RoundToInt(float.Parse(command.Substring(5)) / Engine.FrameTime) : 1;
-                for (var i = 0; i < frames; i++)
-                {
-                    foreach (var ghost in Engine.SceneObjects.Select(o => o.GetComponent<GhostSpriteController>())
-                        .Where(g => g != null && g.gameObject.activeInHierarchy && (spared == null || !spared.genObjects.Contains(g))).ToList())
-                    {
-                        ObjectPool.Instance.RecycleCleanStatusAsGoRoot(ghost.gameObject);
-                    }
-                    screen += Run(wait ? "wait " + Engine.FrameTime : command);
-                }
-            }
-            return screen;
-        }
-
         // The data reset in settings makes max energy 1; the Player of the reloaded scene fills up to it.
         static void Charged()
         {
-            Go("wait 4", "click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm", "click ReturnToMain", "wait 1");
+            Run("wait 4", "click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm", "click ReturnToMain", "wait 1");
         }
 
         // Tap to start, then wait out the 2 s (scaled) at the start of a round in which input is ignored.
         static string Fly(float seconds = 4)
         {
-            return Go("click PlayBtn", "click TagglePause", "wait " + seconds);
+            return Run("click PlayBtn", "click TagglePause", "wait " + seconds);
         }
 
         static Vector3 Velocity()
@@ -63,15 +34,10 @@ namespace Game.Tests
             return World.Player.GetComponent<Rigidbody>().velocity;
         }
 
-        static bool Border(float v)
-        {
-            return System.Math.Abs((v % 150 + 150) % 150 - 75) < 20;
-        }
-
         [Fact]
         public void PlayWaitsForTheTapThenTheBirdFliesUp()
         {
-            var paused = Go("wait 4", "click PlayBtn", "wait 2", "screen");
+            var paused = Run("wait 4", "click PlayBtn", "wait 2", "screen");
 
             Assert.Contains("text DecDistanceShow: 0 m", paused);
             Assert.Contains("text ScoreShow: 0", paused);
@@ -79,7 +45,7 @@ namespace Game.Tests
             Assert.True(GameManager.Instance.IsPlaying());
             Assert.True(PauseManager.Instance.GetPaused());
 
-            var flying = Go("click TagglePause", "wait 5", "screen");
+            var flying = Run("click TagglePause", "wait 5", "screen");
 
             Assert.False(PauseManager.Instance.GetPaused());
             Assert.True(int.Parse(Regex.Match(flying, @"text DecDistanceShow: (\d+) m").Groups[1].Value) > 30, flying);
@@ -89,11 +55,11 @@ namespace Game.Tests
         [Fact]
         public void DragSteersTheBirdTowardTheDrag()
         {
-            Go("wait 4");
+            Run("wait 4");
             Fly();
             var before = Velocity();
 
-            Go("drag 100 0");
+            Run("drag 100 0");
 
             Assert.True(Velocity().x > before.x + 10, before + " -> " + Velocity());
             NoErrors();
@@ -105,14 +71,14 @@ namespace Game.Tests
             Charged();
             Fly();
 
-            var screen = Go("swipe 200 0", "screen");
+            var screen = Run("swipe 200 0", "screen");
 
             Assert.Contains("player: energy 0", screen);
             Assert.Equal(240, Velocity().x, 1);
             Assert.Contains("sound: EffectSoundDash dash", screen);
             Assert.Contains("text ScoreShow: 2", screen);
             Assert.Equal(1, PlayerPrefs.GetInt("static:dash_cnt"));
-            Assert.Contains("text DashCountShow: 1", Go("click TagglePause", "click ShowHistoryPannel", "screen"));
+            Assert.Contains("text DashCountShow: 1", Run("click TagglePause", "click ShowHistoryPannel", "screen"));
             NoErrors();
         }
 
@@ -122,7 +88,7 @@ namespace Game.Tests
             Charged();
             Fly();
 
-            var screen = Go("tap", "screen");
+            var screen = Run("tap", "screen");
 
             var bird = World.Player.transform.position;
             Assert.Contains("player: energy 0", screen);
@@ -136,21 +102,21 @@ namespace Game.Tests
         [Fact]
         public void EnergyFillsTricklesAndGrowsWithTheScore()
         {
-            Go("wait 4", "click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm", "click TaggleBar");
+            Run("wait 4", "click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm", "click TaggleBar");
             var enegy = World.Player.GetComponent<EnegyController>();
             var dot = enegy.dotEnegy;
-            Go("wait 3");
+            Run("wait 3");
             Assert.Equal(0, enegy.GetEnegy());
             Assert.InRange(enegy.dotEnegy - dot, 0.019f, 0.041f);
 
-            var round = Go("click ReturnToMain", "wait 1") + Fly() + Go("screen");
+            var round = Run("click ReturnToMain", "wait 1") + Fly() + Run("screen");
 
             Assert.Contains("player: energy 1", round);
             Assert.Contains("slider EnegyShow: 1", round);
             var icons = Find<EnegyUIShow>().transform;
             Assert.Equal(1, icons.Cast<Transform>().Count(t => t.gameObject.activeSelf));
             Assert.Equal(Color.white, icons.GetChild(0).GetComponent<RawImage>().color);
-            Go("click PressPopBtn", "wait 0.5");
+            Run("click PressPopBtn", "wait 0.5");
             enegy = World.Player.GetComponent<EnegyController>();
             Assert.Equal(0, enegy.GetEnegy());
             Assert.InRange(enegy.dotEnegy, 0.02f, 0.031f);
@@ -161,16 +127,16 @@ namespace Game.Tests
         [Fact]
         public void ShortDragsAndSkillsWithoutEnergyDoNothing()
         {
-            Go("wait 4");
+            Run("wait 4");
             Fly();
             var before = Velocity();
 
-            Go("drag 5 0");
+            Run("drag 5 0");
             Assert.True(Vector3.Dot(before.normalized, Velocity().normalized) > 0.9998f, before + " -> " + Velocity());
-            Go("swipe 0 200");
+            Run("swipe 0 200");
             Assert.True(Velocity().magnitude < 200);
 
-            var screen = Go("tap", "click PressPopBtn", "wait 0.5", "screen");
+            var screen = Run("tap", "click PressPopBtn", "wait 0.5", "screen");
 
             Assert.Null(Find<PopController>());
             Assert.Null(Find<CollectWave>());
@@ -179,7 +145,7 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("static:dash_cnt"));
 
             // A ghost touches the bird (placed, as luck would); a tap before the game over panel pauses.
-            ObjectPool.Instance.GetObj(PrefabConstant.Ghost1, World.Player.transform.position);
+            Place(PrefabConstant.Ghost1);
             Run("wait 0.1", "tap");
             Assert.Equal(GameState.GameOver, GameManager.Instance.GameState);
             Assert.Null(Find<PopController>());
@@ -189,38 +155,42 @@ namespace Game.Tests
         [Fact]
         public void TheWorldFollowsTheBirdAndGhostsComeFrom100Metres()
         {
-            Go("wait 4");
-            spared = Find<SpriteSpawner>();
+            Run("wait 4");
+            var spawner = Find<SpriteSpawner>();
             Fly(2);
             Assert.Equal(0, SpawnLevelController.GetLevel());
-            Assert.Empty(spared.SpawnEnums);
+            Assert.Empty(spawner.SpawnEnums);
 
+            // Its ghosts go back to the pool before each frame: one is seen in the frame it comes.
             var bird = World.Player.transform;
-            for (var i = 0; i < 1800 && spared != null; i++)
+            for (var i = 0; i < 1800 && spawner.genObjects.Count == 0; i++)
             {
-                Go("wait " + Engine.FrameTime);
-                if (spared.genObjects.Count > 0)
+                Run("wait " + Engine.FrameTime);
+            }
+            Assert.True(SpawnLevelController.GetLevel() >= 1);
+            Assert.Contains(SpawnEnum.Ghost, spawner.SpawnEnums);
+            Assert.True(Vector3.Distance(spawner.genObjects[0].transform.position, bird.position) < 100);
+
+            // When the bird crosses into a cell, the cells out of the window around it (a column aside,
+            // a row behind, two ahead) go back to the pool and the missing ones come within 2.4 s. Cells
+            // asked for in the cell before may come later, so the crossing must follow 2.5 s in that one.
+            var size = Find<SpawnCubeGenManager>().CubeSize;
+            Func<Vector2> at = () => new Vector2((float)Math.Round(bird.position.x / size), (float)Math.Round(bird.position.y / size));
+            var cell = at();
+            float entered = Time.time, stayed = 0;
+            for (var i = 0; i < 1800 && (stayed < 2.5f || Time.time < entered + 2.5f); i++)
+            {
+                Run("wait 0.1");
+                if (at() != cell)
                 {
-                    Assert.True(SpawnLevelController.GetLevel() >= 1);
-                    Assert.Contains(SpawnEnum.Ghost, spared.SpawnEnums);
-                    Assert.True(Vector3.Distance(spared.genObjects[0].transform.position, bird.position) < 100);
-                    spared = null;
+                    stayed = Time.time - entered;
+                    entered = Time.time;
+                    cell = at();
                 }
             }
-            Assert.Null(spared);
-
-            // Two rows past the start, and away from a cell border (the grid changes when the bird
-            // crosses one), the cells kept are those around the bird's and the ones left are pooled.
-            for (var i = 0; i < 600 && (bird.position.y < 300 || Border(bird.position.y) || Border(bird.position.x)); i++)
-            {
-                Go("wait 0.1");
-            }
-            Assert.True(bird.position.y >= 300);
-            var cell = new Vector2((float)System.Math.Round(bird.position.x / 150), (float)System.Math.Round(bird.position.y / 150));
-            var cubes = Engine.SceneObjects.Select(o => o.GetComponent<SpawnCube>()).Where(c => c != null).ToList();
-            var shown = cubes.Where(c => c.gameObject.activeSelf).Select(c => new Vector2(c.cubePos.x, c.cubePos.y) - cell).ToList();
-            Assert.True(shown.Count >= 9 && shown.All(d => Mathf.Abs(d.x) <= 1 && d.y >= -1 && d.y <= 2), string.Join(",", shown));
-            Assert.Contains(cubes, c => !c.gameObject.activeSelf);
+            var shown = Engine.SceneObjects.Select(o => o.GetComponent<SpawnCube>()).Where(c => c != null && c.gameObject.activeSelf)
+                .Select(c => new Vector2(c.cubePos.x, c.cubePos.y) - cell).ToList();
+            Assert.True(shown.Count == 12 && shown.All(d => Mathf.Abs(d.x) <= 1 && d.y >= -1 && d.y <= 2), cell + ": " + string.Join(",", shown));
             NoErrors();
         }
     }

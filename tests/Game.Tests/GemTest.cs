@@ -10,8 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Gems: collecting, the shop, the time dice and rewarded ads. Ghosts of the random world drift to
-    // the idle bird within seconds and kill it (no health saved), so each step waits as briefly as it can.
+    // Gems: collecting, the shop, the time dice and rewarded ads.
     public class GemTest : GameTest
     {
         static readonly string Gems = LangManager.GetDesc(600013);
@@ -20,20 +19,15 @@ namespace Game.Tests
         static List<GameObject> Collect(int n)
         {
             Run("wait 0.5", "click PlayBtn", "click TagglePause", "wait 0.2");
-            var coins = Place(PrefabConstant.Coin, n);
+            var coins = Enumerable.Range(0, n).Select(i => Place(PrefabConstant.Coin)).ToList();
             Run("wait 0.2");
             return coins;
-        }
-
-        static List<GameObject> Place(string prefab, int n)
-        {
-            return Enumerable.Range(0, n).Select(i => ObjectPool.Instance.GetObj(GameUtil.GetHolder().transform, GameUtil.GetPlayerPos(), prefab)).ToList();
         }
 
         // A ghost meets the bird, which with no health saved dies: the game-over panel shows.
         static void Die()
         {
-            Place(PrefabConstant.Ghost1, 1);
+            Place(PrefabConstant.Ghost1);
             Run("wait 2");
         }
 
@@ -150,17 +144,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FinishedAdPaysTheStraightReward()
-        {
-            var ask = Run("wait 0.5", "click ShowShopPanel", "click StraightButton", "screen");
-            var paid = Run("click Confirm", "screen");
-
-            Assert.Contains("text Message: " + LangManager.GetDesc(700002), ask);
-            Assert.Contains("text HasCoinShow: " + BackGroundInit.Instance.StraightReward, paid);
-            NoErrors();
-        }
-
-        [Fact]
         public void MultiRewardPaysTheRoundsCollectTimesMultiOnce()
         {
             Collect(4);
@@ -180,9 +163,11 @@ namespace Game.Tests
         public void AdPaysOnlyWhenWatchedAndOnceAfterReturningToMain()
         {
             Run("wait 0.5", "click ShowSettingUI", "click ReturnToMain", "wait 0.3", "click ShowShopPanel");
-            var cancelled = Run("click StraightButton", "click Cancel", "screen");
+            var ask = Run("click StraightButton", "screen");
+            var cancelled = Run("click Cancel", "screen");
             var paid = Run("click StraightButton", "click Confirm", "screen");
 
+            Assert.Contains("text Message: " + LangManager.GetDesc(700002), ask);
             Assert.Contains("text HasCoinShow: 0", cancelled);
             Assert.DoesNotContain("button Confirm", cancelled);
             Assert.Contains("text HasCoinShow: " + BackGroundInit.Instance.StraightReward, paid);

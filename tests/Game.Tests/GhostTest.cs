@@ -15,12 +15,11 @@ namespace Game.Tests
 {
     public class GhostTest : GameTest
     {
-        // After the logo, the data reset in settings gives max health and energy 1 (energy only
-        // fills on a load).
+        // After the logo and the sky, the data reset in settings gives max health and energy 1 (energy
+        // only fills on a load).
         static void Reset()
         {
-            Clear();
-            Run("click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm",
+            Run("wait 2.9", "click ShowSettingUI", "click ShowSettingPannel", "click ResetData", "click Confirm",
                 "click ReturnToMainFromMainSetting");
         }
 
@@ -28,27 +27,6 @@ namespace Game.Tests
         static void Play()
         {
             Run("click PlayBtn", "click TagglePause", "wait 3.5");
-        }
-
-        // While the sky is built (until about 1 s), its new ghosts and boosts go back to the pool
-        // after each frame, before they can touch anything, so that only the test's come near.
-        static void Clear()
-        {
-            for (int frame = 0; frame < 40; frame++)
-            {
-                Run("wait 0.03");
-                foreach (var sprite in Engine.SceneObjects.Select(o => o.GetComponent<RootSpriteController>()).Where(c => c != null && c.gameObject.activeInHierarchy))
-                {
-                    sprite.RootRecycleSelf();
-                }
-            }
-            Run("wait 1.7");
-        }
-
-        // Places a pooled object beside the bird, as the spawners do.
-        static GameObject Spawn(string path, float x)
-        {
-            return ObjectPool.Instance.GetObj(path, GameObject.Find("Player").transform.position + new Vector3(x, 0, 0));
         }
 
         static string[] Popups()
@@ -59,16 +37,16 @@ namespace Game.Tests
         // A ghost comes near (score 1), then one hits the bird.
         static string Hit()
         {
-            Spawn(PrefabConstant.Ghost1, 10);
+            Place(PrefabConstant.Ghost1, 10);
             Run("wait 0.1");
-            Spawn(PrefabConstant.Ghost1, 0);
+            Place(PrefabConstant.Ghost1, 0);
             return Run("wait 0.1", "screen");
         }
 
         // A boost at full health charges the energy for a pop.
         static void Charge()
         {
-            Spawn(PrefabConstant.Boost, 0);
+            Place(PrefabConstant.Boost, 0);
             Run("wait 0.1");
         }
 
@@ -77,8 +55,8 @@ namespace Game.Tests
         static string Combo()
         {
             Charge();
-            Spawn(PrefabConstant.Ghost1, 10);
-            Spawn(PrefabConstant.Ghost1, -10);
+            Place(PrefabConstant.Ghost1, 10);
+            Place(PrefabConstant.Ghost1, -10);
             return Run("wait 0.1", "click PressPopBtn", "wait 1", "screen");
         }
 
@@ -87,7 +65,7 @@ namespace Game.Tests
         {
             Reset();
             Play();
-            var ghost = Spawn(PrefabConstant.Ghost1, 10);
+            var ghost = Place(PrefabConstant.Ghost1, 10);
             var screen = Run("wait 0.1", "screen");
 
             Assert.Contains("text ScoreShow: 1\n", screen);
@@ -132,7 +110,7 @@ namespace Game.Tests
             Reset();
             Play();
             Charge();
-            var ghost = Spawn(PrefabConstant.Ghost1, 14);
+            var ghost = Place(PrefabConstant.Ghost1, 14);
             Run("click PressPopBtn", "wait 1");
 
             Assert.False(ghost.activeSelf);
@@ -152,7 +130,7 @@ namespace Game.Tests
             Reset();
             Play();
             Charge();
-            var ghost = Spawn(PrefabConstant.Ghost1, 30);
+            var ghost = Place(PrefabConstant.Ghost1, 30);
             Run("click PressPopBtn", "wait 1.2");
 
             Assert.True(ghost.activeSelf);
@@ -174,36 +152,19 @@ namespace Game.Tests
             Assert.Equal(30, score.highest_single_score);
             // The close scores came at full energy and are dropped; then 1% of 4, 30 and 30.
             Assert.InRange(Find<EnegyController>().dotEnegy, 0.64f, 0.665f);
-            var scored = score.lastTimeScore;
             Run("wait 3.5");
-            // A later score or hit from the sky's own ghosts also leaves a fresh multiplier.
-            Assert.True(score.scoreMulti == 1 || score.lastTimeScore > scored);
+            Assert.Equal(1, score.scoreMulti);
             NoErrors();
         }
 
         [Fact]
         public void GhostNearTheBirdInTheMenuScores()
         {
-            Clear();
-            Spawn(PrefabConstant.Ghost1, 10);
+            Run("wait 2.9");
+            Place(PrefabConstant.Ghost1, 10);
             var screen = Run("wait 0.1", "screen");
 
             Assert.Contains("text GameObject: + 1\n", screen);
-            NoErrors();
-        }
-
-        [Fact]
-        public void ZenScoresNothing()
-        {
-            Clear();
-            Run("click ShowShopPanel", "click StraightButton", "click Confirm", "click GetZen", "click Confirm",
-                "click ReturnToMainFromMainShop", "click PlayZen", "click TagglePause", "wait 1");
-            var total = RoundScoreManager.Instance.totalScore;
-            Spawn(PrefabConstant.Ghost1, 10);
-            Run("wait 0.1");
-
-            Assert.Equal(total, RoundScoreManager.Instance.totalScore);
-            Assert.Empty(Popups());
             NoErrors();
         }
 
@@ -213,7 +174,7 @@ namespace Game.Tests
             Reset();
             Play();
             Assert.Contains("player: health 1\nplayer: energy 0\n", Run("screen"));
-            Spawn(PrefabConstant.Boost, 0);
+            Place(PrefabConstant.Boost, 0);
             var screen = Run("wait 0.1", "screen");
 
             Assert.Contains("player: health 1\n", screen);

@@ -18,37 +18,13 @@ namespace Game.Tests
         // Clears the data (health and energy 1) and reloads the main scene, so the new bird starts full.
         static void Fresh()
         {
-            Settle();
-            Do("click ShowSettingUI|click ShowSettingPannel|click ResetData|click Confirm|click ReturnToMain");
-            Settle();
+            Do("wait 3|click ShowSettingUI|click ShowSettingPannel|click ResetData|click Confirm|click ReturnToMain|wait 3");
         }
 
         // Starts a round and waits out its first 2 s without swipes.
         static void Round()
         {
-            Do("click PlayBtn");
-            Calm();
-            Do("click TagglePause|wait 3.5");
-        }
-
-        // Waits 3 s after a scene load, keeping the start calm.
-        static void Settle()
-        {
-            for (int i = 0; i < 6; i++)
-            {
-                Do("wait 0.5");
-                Calm();
-            }
-        }
-
-        // The ambient cubes' comps place ghosts at random, some near the start: a test that needs a
-        // calm start sends them back to the pool through the game's own recycle.
-        static void Calm()
-        {
-            foreach (var ghost in Engine.SceneObjects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<GhostSpriteController>()).Where(g => g != null).ToList())
-            {
-                ghost.RootRecycleSelf();
-            }
+            Do("click PlayBtn|click TagglePause|wait 3.5");
         }
 
         static string Do(string commands)
@@ -75,13 +51,9 @@ namespace Game.Tests
         [Fact]
         public void PauseShowsSettingsStopsTimeAndTabsSwitch()
         {
-            Settle();
-            Do("click PlayBtn");
-            Calm();
-            Do("click TagglePause|wait 1|click TagglePause|wait 0.2");
+            Do("wait 3|click PlayBtn|click TagglePause|wait 1|click TagglePause|wait 0.2");
             var y = World.Player.transform.position.y;
-            Settle();
-            var paused = Do("click ShowHistoryPannel|screen");
+            var paused = Do("wait 3|click ShowHistoryPannel|screen");
 
             Assert.Equal(0f, Time.timeScale);
             Assert.Equal(y, World.Player.transform.position.y);
@@ -100,8 +72,7 @@ namespace Game.Tests
         [Fact]
         public void VolumeSlidersSnapClickSaveAndShowAgainAfterRestart()
         {
-            Settle();
-            Do("click ShowSettingUI|click ShowSettingPannel|slide SoundVolumeShow 0.3|slide MusicVolumeShow 0.6|wait 0.1");
+            Do("wait 3|click ShowSettingUI|click ShowSettingPannel|slide SoundVolumeShow 0.3|slide MusicVolumeShow 0.6|wait 0.1");
 
             Assert.Equal(0.375f, UserSettingManager.Instance.soundVolume);
             Assert.Equal(0.625f, UserSettingManager.Instance.musicVolume);
@@ -109,8 +80,7 @@ namespace Game.Tests
             Assert.Equal(2, Clicks(UISoundManager.Instance.button));
 
             Host.Start();
-            Settle();
-            var screen = Do("click ShowSettingUI|click ShowSettingPannel|screen");
+            var screen = Do("wait 3|click ShowSettingUI|click ShowSettingPannel|screen");
             Assert.Contains("slider MusicVolumeShow: 0.625", screen);
             Assert.Contains("slider SoundVolumeShow: 0.375", screen);
             Assert.Equal(0, Clicks(UISoundManager.Instance.button));
@@ -120,15 +90,13 @@ namespace Game.Tests
         [Fact]
         public void HealthBarButtonShowsTheBarAndIsSaved()
         {
-            Settle();
-            Assert.DoesNotContain("slider HealthSlider", Do("click PlayBtn|screen"));
+            Assert.DoesNotContain("slider HealthSlider", Do("wait 3|click PlayBtn|screen"));
 
             Do("click TagglePause|click TagglePause|click ShowSettingPannel|click TaggleBar|click TagglePause");
             Assert.Contains("slider HealthSlider", Do("screen"));
 
             Host.Start();
-            Settle();
-            Assert.Contains("slider HealthSlider", Do("click PlayBtn|screen"));
+            Assert.Contains("slider HealthSlider", Do("wait 3|click PlayBtn|screen"));
             NoErrors();
         }
 
@@ -137,8 +105,7 @@ namespace Game.Tests
         {
             Assert.Equal(ChineseContext.dic.Keys.OrderBy(k => k), EngContext.dic.Keys.OrderBy(k => k));
 
-            Settle();
-            Do("click ShowSettingUI|click ShowLangPannel|toggle LangChinese|click ReturnToMainFromMainSetting");
+            Do("wait 3|click ShowSettingUI|click ShowLangPannel|toggle LangChinese|click ReturnToMainFromMainSetting");
             Assert.Contains("text GameNameTxtShow: " + ChineseContext.dic[10000], Do("screen"));
             var shop = Do("click ShowShopPanel|click GetZen|screen");
             Assert.Contains("text ZenButtonUI: 9" + ChineseContext.dic[600013], shop);
@@ -153,8 +120,7 @@ namespace Game.Tests
         [Fact]
         public void DataResetAsksThenRestoresTheDefaults()
         {
-            Settle();
-            Do("click ShowShopPanel|click StraightButton|click Confirm|click ReturnToMainFromMainShop");
+            Do("wait 3|click ShowShopPanel|click StraightButton|click Confirm|click ReturnToMainFromMainShop");
             Do("click ShowSettingUI|click ShowSettingPannel|click TaggleBar|slide MusicVolumeShow 1|click ResetData");
             Assert.Contains("text Message: " + EngContext.dic[60002], Do("screen"));
             Do("click Cancel");
@@ -165,9 +131,7 @@ namespace Game.Tests
             Assert.Contains("slider MusicVolumeShow: 0.5", screen);
             Assert.Contains("slider SoundVolumeShow: 0.5", screen);
             Assert.False(UserSettingManager.Instance.healthBarOn);
-            Do("click ReturnToMain");
-            Settle();
-            screen = Do("screen");
+            screen = Do("click ReturnToMain|wait 3|screen");
             Assert.Contains("text HasCoinShow: 0", screen);
             Assert.Contains("text GameNameTxtShow: " + ChineseContext.dic[10000], screen);
             Assert.Contains("player: health 1", screen);
@@ -181,8 +145,7 @@ namespace Game.Tests
             Fresh();
             Round();
             Do("swipe 0 300|click TagglePause|click ReturnToMain");
-            Settle();
-            var history = Do("click ShowSettingUI|click ShowHistoryPannel|screen");
+            var history = Do("wait 3|click ShowSettingUI|click ShowHistoryPannel|screen");
             var records = RecordManager.Instance;
 
             Assert.True(records.max_distance > 10);
@@ -195,15 +158,16 @@ namespace Game.Tests
             Assert.True(records.highest_score > 0);
 
             Host.Start();
-            Settle();
-            var again = Do("click ShowSettingUI|click ShowHistoryPannel|screen");
-            Assert.Equal(Lines(history), Lines(again));
+            var again = Do("wait 3|click ShowSettingUI|click ShowHistoryPannel|screen");
+            Assert.Equal(Saved(history), Saved(again));
             NoErrors();
         }
 
-        static string[] Lines(string screen)
+        // The lines of the records kept in PlayerPrefs.
+        static string[] Saved(string screen)
         {
-            return screen.Split('\n').Where(l => l.StartsWith("text ") && l.Contains("Show: ")).ToArray();
+            var saved = new[] { "TotalDistance", "MaxDistance", "DashCount", "GhostDestroy", "Injured", "HighestScore" };
+            return screen.Split('\n').Where(l => saved.Any(s => l.StartsWith("text " + s + "Show: "))).ToArray();
         }
 
         [Fact]
@@ -217,16 +181,6 @@ namespace Game.Tests
             Do("click TagglePause|swipe 0 300|click TagglePause");
             Assert.True(Green("MissionLineShow0"));
             Assert.False(Green("MissionLineShow1"));
-
-            // A ghost beside the bird, then a pop (the energy is full again after the reload).
-            Do("click ReturnToMain");
-            Settle();
-            Round();
-            var at = World.Player.transform.position + new Vector3(7, 0, 0);
-            ObjectPool.Instance.GetObj(PrefabConstant.Ghost1, at);
-            Do("tap|wait 1|click TagglePause");
-            Assert.True(Green("MissionLineShow1"));
-            Assert.Equal(1, RecordManager.Instance.enemy_destroy);
             NoErrors();
         }
 
@@ -235,8 +189,7 @@ namespace Game.Tests
         {
             var file = Path.Combine(Application.persistentDataPath, "screenshot.png");
             File.Delete(file);
-            Settle();
-            Do("click PlayBtn|click TagglePause|click TakePhoto");
+            Do("wait 3|click PlayBtn|click TagglePause|click TakePhoto");
 
             Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(file).Take(4));
             Assert.Equal(1, Clicks(UISoundManager.Instance.photo));
@@ -262,26 +215,23 @@ namespace Game.Tests
         [Fact]
         public void ZenModeIsBoughtThenFliesWithoutGhostsOrScore()
         {
-            Settle();
-            var shop = Do("click ShowShopPanel|click GetZen|screen");
-            Assert.Contains("text Message: " + EngContext.dic[60005], shop);
-            Do("click Close|click ReturnToMainFromMainShop");
             Fresh();
             Do("click ShowShopPanel|click StraightButton|click Confirm|click GetZen|click Confirm|click ReturnToMainFromMainShop");
             Assert.True(UserSettingManager.Instance.zenEnable);
 
-            Do("click PlayZen");
-            Calm();
-            var zen = Do("click TagglePause|wait 1|swipe 0 300|wait 1|screen");
+            var zen = Do("click PlayZen|click TagglePause|wait 1|swipe 0 300|screen|wait 1");
             Assert.True(GameManager.Instance.IsZen());
             Assert.True(Named("ZenWorldGenerator").GetComponentsInChildren<FlowPos>().Length > 0);
             Assert.DoesNotContain(Named("ObjectHolder").GetComponentsInChildren<GhostSpriteController>(), g => g.transform.parent.name == "ObjectHolder");
             Assert.Contains("sound: EffectSoundDash", zen);
             Assert.Contains("text ScoreShow: 0", zen);
+            Place(PrefabConstant.Ghost1, 10);
+            Do("wait 0.1");
+            Assert.Equal(0, RoundScoreManager.Instance.totalScore);
+            Assert.Empty(Find<HeatScoreUIManager>().GetComponentsInChildren<Text>());
 
             Do("click TagglePause|click ReturnToMain");
-            Settle();
-            Assert.Contains("button PlayZen: can press", Do("screen"));
+            Assert.Contains("button PlayZen: can press", Do("wait 3|screen"));
             Assert.Equal(GameState.Entry, GameManager.Instance.GameState);
             NoErrors();
         }

@@ -8,17 +8,13 @@ namespace Game.Tests
 {
     public class SkyTest : GameTest
     {
-        // Plays a round for that much game time; a lost round is restarted, as a player would.
+        // Plays on for that much game time.
         static void Fly(float seconds)
         {
             var end = Time.time + seconds;
             while (Time.time < end)
             {
                 Run("wait 0.1");
-                if (Time.timeScale == 0)
-                {
-                    Run("click RestartBtn");
-                }
             }
         }
 
@@ -104,9 +100,17 @@ namespace Game.Tests
                 Assert.Equal((int)fall.MaxSize, fall.GetComponentInChildren<ParticleSystem>().main.maxParticles);
             }
             Assert.False(weather.rain.show && weather.snow.show);
-            Assert.Equal(cloud.cloudy_sky.show, screen.Contains("sound: WindSound wind\n"));
-            Assert.Equal(cloud.thunder_light.show, screen.Contains("sound: HeavyWindSound heavy_wind\n"));
-            Assert.Equal(weather.rain.show, screen.Contains("sound: RainSound rain\n"));
+            var sounds = AmbSoundManager.Instance;
+            Assert.Equal(cloud.cloudy_sky.show, Heard(sounds.wind));
+            Assert.Equal(cloud.thunder_light.show, Heard(sounds.heavyWind));
+            Assert.Equal(weather.rain.show, Heard(sounds.rain));
+        }
+
+        // A fade out stops within 1e-6 of silence (AudioController.VolumeFade), so a trace may stay.
+        static bool Heard(AudioController sound)
+        {
+            var source = sound.GetComponent<AudioSource>();
+            return source.isPlaying && source.volume > 1e-5f;
         }
 
         [Fact]
