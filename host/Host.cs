@@ -34,18 +34,9 @@ namespace GameHost
             {
                 World.Build();
                 Ui.Build();
-                Link();
             });
             SceneManager.LoadScene(0);
             Engine.Step();
-        }
-
-        static void Link()
-        {
-            if (World.GamePlayState._CleanArea == null)
-            {
-                World.GamePlayState._CleanArea = new GameObject("CleanArea");
-            }
         }
 
         public static string Execute(string line)

@@ -16,8 +16,6 @@ namespace GameHost
     public static class World
     {
         public static GameObject Player;
-        public static GamePlayStateManager GamePlayState;
-        public static GameObject ZenState;
 
         public static void Build()
         {
@@ -79,13 +77,13 @@ namespace GameHost
             manager.player = Player;
             var state = new GameObject("GamePlayState");
             state.SetActive(false);
-            GamePlayState = state.AddComponent<GamePlayStateManager>();
+            state.AddComponent<GamePlayStateManager>()._CleanArea = new GameObject("CleanArea");
             manager.gamePlayState = state;
-            ZenState = new GameObject("ZenState");
-            ZenState.SetActive(false);
-            Prefabs.Child(ZenState, "ZenWorldGenerator").AddComponent<FlowPosSpawnCubeManager>().CubeSize = 200;
-            Prefabs.Child(ZenState, "ZenAmbient").AddComponent<SpawnCubeGenManager4Zen>().CubeSize = 100;
-            manager.zenState = ZenState;
+            var zen = new GameObject("ZenState");
+            zen.SetActive(false);
+            Prefabs.Child(zen, "ZenWorldGenerator").AddComponent<FlowPosSpawnCubeManager>().CubeSize = 200;
+            Prefabs.Child(zen, "ZenAmbient").AddComponent<SpawnCubeGenManager4Zen>().CubeSize = 100;
+            manager.zenState = zen;
         }
 
         static void BuildMusic()
