@@ -231,6 +231,10 @@ namespace GameHost
             {
                 s.Append($"sound: {a.name} {(a.clip != null ? a.clip.name : "")}\n");
             }
+            foreach (var a in Shown<AudioSource>().Where(a => a.PlayingOneShot != null))
+            {
+                s.Append($"sound: {a.name} {a.PlayingOneShot.name}\n");
+            }
             return s.ToString();
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: holds the clip, volume and playing state (over once a non-looping clip has run its length), and records one-shots; plays no sound.
+// Stand-in for Unity's AudioSource: holds the clip, volume and playing state (over once a non-looping clip has run its length), and records one-shots with the last one's end; plays no sound.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +8,7 @@ namespace UnityEngine
         private float m_Volume = 1f;
         private bool m_Playing;
         private float m_EndsAt;
+        private float m_OneShotEndsAt;
         private List<AudioClip> m_OneShots = new List<AudioClip>();
 
         public AudioClip clip { get; set; }
@@ -28,6 +29,11 @@ namespace UnityEngine
         public List<AudioClip> OneShots
         {
             get { return m_OneShots; }
+        }
+
+        public AudioClip PlayingOneShot
+        {
+            get { return Time.realtimeSinceStartup < m_OneShotEndsAt ? m_OneShots[m_OneShots.Count - 1] : null; }
         }
 
         public void Play()
@@ -54,6 +60,7 @@ namespace UnityEngine
                 return;
             }
             m_OneShots.Add(clip);
+            m_OneShotEndsAt = Time.realtimeSinceStartup + clip.length;
         }
     }
 }
