@@ -60,7 +60,7 @@ public class DangerDector : MonoBehaviour
             if (!sprite.gameObject.activeSelf)
             {
                 delTmp.Add(sprite);
-                break;
+                continue;
             }
             
             // Vector2 distance ignores z, so depth alone never drops a ghost.

@@ -16,9 +16,8 @@ public class EntryCanvas : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // When BackGroundInit is already inited, the rest of Start is skipped, so _image stays
-        // unset.
-        if(BackGroundInit.Instance.inited){ return;}
+        // When BackGroundInit is already inited, the intro is skipped and the overlay hides.
+        if(BackGroundInit.Instance.inited){ gameObject.SetActive(false); return;}
         MonoSingletion<MusicManager>.Instance.PlayLogo();
         LastTime = 0;
         _image = GetComponent<Image>();

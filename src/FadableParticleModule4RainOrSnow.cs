@@ -7,7 +7,7 @@ public class FadableParticleModule4RainOrSnow : FadableModule
 {
     ParticleSystem[] particleSyss;
     public float changeDegradeWithTime = 0;
-    public int EmissionRateOverTime;
+    public int[] EmissionRateOverTime;
     public float fadeInTime = 20;
     public float fadeOutTime = 20;
     public float MaxSize = 500;
@@ -15,11 +15,11 @@ public class FadableParticleModule4RainOrSnow : FadableModule
     private void Start()
     {
         particleSyss = GetComponentsInChildren<ParticleSystem>();
-        foreach (ParticleSystem particleSys in particleSyss)
+        EmissionRateOverTime = new int[particleSyss.Length];
+        for (int i = 0; i < particleSyss.Length; i++)
         {
-            // Only the rate of the last system is kept, and StartParticle applies it to every
-            // system.
-            EmissionRateOverTime = (int)particleSys.emission.rateOverTime.constant;
+            // Each system's own rate is kept, and StartParticle gives it back to that system.
+            EmissionRateOverTime[i] = (int)particleSyss[i].emission.rateOverTime.constant;
         }
     }
 
@@ -37,10 +37,10 @@ public class FadableParticleModule4RainOrSnow : FadableModule
         }
         else if (changeDegradeWithTime > 0)
         {
-            changeDegradeWithTime -= Time.deltaTime;
-            // Fading out divides by fadeOutTime, so the ratio starts at changeDegradeWithTime /
-            // fadeOutTime, not at 1.
-            DoChange(changeDegradeWithTime / fadeOutTime);
+            changeDegradeWithTime -= Time.deltaTime * fadeInTime / fadeOutTime;
+            // Fading out steps by fadeInTime / fadeOutTime, so the ratio starts at 1 and reaches 0
+            // after fadeOutTime.
+            DoChange(changeDegradeWithTime / fadeInTime);
 
         }
     }
@@ -55,7 +55,7 @@ public class FadableParticleModule4RainOrSnow : FadableModule
         {
             var emission = particleSyss[i].emission;
             var rate = emission.rateOverTime;
-            rate.constant = EmissionRateOverTime;
+            rate.constant = EmissionRateOverTime[i];
             emission.rateOverTime = rate;
         }
     }

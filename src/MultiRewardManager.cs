@@ -15,6 +15,7 @@ public class MultiRewardManager: MonoSingletion<MultiRewardManager>
     /// </summary>
     private void OnEnable()
     {
+        multi = 1;
         if (CurrentPlayRecordManager.instance.collect == 0)
         {
             ShowMultiButton(false);

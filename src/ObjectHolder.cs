@@ -1,3 +1,4 @@
+using System.Linq;
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using UnityEngine;
 
@@ -18,7 +19,8 @@ public class ObjectHolder : MonoBehaviour
     /// </summary>
     public void Clean()
     {
-        foreach (Transform transform in transform)
+        // Recycled children leave this transform, so a copy of the list is walked.
+        foreach (Transform transform in transform.Cast<Transform>().ToList())
         {
             var components = transform.GetComponents<RecursiveRecycleGoRoot>();
             if (components != null)

@@ -23,6 +23,9 @@ public class Rotate : MonoBehaviour {
         {
             transform.Rotate(new Vector3(Time.deltaTime * speed , 0, 0));
         }
-        transform.Rotate(new Vector3(0, 0, Time.deltaTime * speed));
+        else
+        {
+            transform.Rotate(new Vector3(0, 0, Time.deltaTime * speed));
+        }
     }
 }

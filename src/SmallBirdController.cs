@@ -128,6 +128,14 @@ public class SmallBirdController : MonoBehaviour
         m_Rigidbody.velocity = transform.up * speed;
     }
 
+    private void OnDestroy()
+    {
+        if (follow_with_diff != null)
+        {
+            Destroy(follow_with_diff.gameObject);
+        }
+    }
+
     public void SetFlowTarget(GameObject other)
     {
         this.flowTarget = other.transform;

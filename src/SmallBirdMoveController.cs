@@ -39,9 +39,9 @@ public class SmallBirdMoveController : AttractMove
 
     private void FixedUpdate()
     {
+        CheckedExactTarget();
         if (flowTarget == null && ExactTarget == null)
             return;
-        CheckedExactTarget();
         // Speed is updated before direction here, the reverse of the order in SmallBirdController.
         UpdateSpeed();
         UpdateDirect();

@@ -16,8 +16,8 @@ public class Swing : MonoBehaviour
         if (x)
         {
             var position = transform.position;
-            // The position is computed on a copy and never assigned back to the transform.
-            position.x = (float)(System.Math.Asin(Time.deltaTime * frequence) * range);
+            position.x = (float)(System.Math.Sin(Time.time * frequence) * range);
+            transform.position = position;
         }
     }
 }

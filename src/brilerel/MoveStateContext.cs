@@ -105,8 +105,8 @@ namespace brilerel {
 
         private void AdjustSpeedTo(float targetSpeed, float rate) {
             // Speed changes in proportion to itself, so a speed near zero could never rise again;
-            // it is first reset to NormalSpeed (a context rebuilt on enable starts at 0).
-            if (moveSpeed < 0.1f) {
+            // out of Stop it is first reset to NormalSpeed (a context rebuilt on enable starts at 0).
+            if (currState != MoveState.Stop && moveSpeed < 0.1f) {
                 moveSpeed = NormalSpeed();
             }
 

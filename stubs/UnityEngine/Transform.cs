@@ -247,9 +247,13 @@ namespace UnityEngine
             return wr * Vector3.Scale(ws, p) + wp;
         }
 
+        // Walks the live child list by index, as the engine does: a child that leaves moves the rest up.
         public IEnumerator GetEnumerator()
         {
-            return children.ToArray().GetEnumerator();
+            for (int i = 0; i < children.Count; i++)
+            {
+                yield return children[i];
+            }
         }
     }
 

@@ -6,6 +6,7 @@ using _11SkyLegend.Scripts.Gameplay.game.item;
 using _11SkyLegend.Scripts.Gameplay.game.manager;
 using _11SkyLegend.Scripts.Gameplay.game.spawn;
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using _11SkyLegend.Scripts.Gameplay.game.util;
 using brilerel;
 using DranoVel;
 using GameHost;
@@ -37,7 +38,8 @@ namespace Game.Tests
         [Fact]
         public void PlayWaitsForTheTapThenTheBirdFliesUp()
         {
-            var paused = Run("wait 4", "click PlayBtn", "wait 2", "screen");
+            Assert.Contains("player: position (0.0, 0.0, 0.0)", Run("wait 4", "screen"));
+            var paused = Run("click PlayBtn", "wait 2", "screen");
 
             Assert.Contains("text DecDistanceShow: 0 m", paused);
             Assert.Contains("text ScoreShow: 0", paused);
@@ -59,9 +61,16 @@ namespace Game.Tests
             Fly();
             var before = Velocity();
 
+            var camera = GameUtil.GetCameraHolder().GetComponent<Rigidbody>();
+
             Run("drag 100 0");
 
             Assert.True(Velocity().x > before.x + 10, before + " -> " + Velocity());
+            // The camera rights itself toward the bird's heading only 3 s after the touch.
+            Run("wait 2.5");
+            Assert.Equal(Vector3.zero, camera.angularVelocity);
+            Run("wait 1");
+            Assert.NotEqual(Vector3.zero, camera.angularVelocity);
             NoErrors();
         }
 
@@ -178,9 +187,12 @@ namespace Game.Tests
             Func<Vector2> at = () => new Vector2((float)Math.Round(bird.position.x / size), (float)Math.Round(bird.position.y / size));
             var cell = at();
             float entered = Time.time, stayed = 0;
+            var kept = 0;
             for (var i = 0; i < 1800 && (stayed < 2.5f || Time.time < entered + 2.5f); i++)
             {
                 Run("wait 0.1");
+                kept += Engine.SceneObjects.Select(o => o.GetComponent<SpawnCube>()).Where(c => c != null && !c.gameObject.activeSelf)
+                    .Sum(c => c.transform.Cast<Transform>().Count());
                 if (at() != cell)
                 {
                     stayed = Time.time - entered;
@@ -191,6 +203,8 @@ namespace Game.Tests
             var shown = Engine.SceneObjects.Select(o => o.GetComponent<SpawnCube>()).Where(c => c != null && c.gameObject.activeSelf)
                 .Select(c => new Vector2(c.cubePos.x, c.cubePos.y) - cell).ToList();
             Assert.True(shown.Count == 12 && shown.All(d => Mathf.Abs(d.x) <= 1 && d.y >= -1 && d.y <= 2), cell + ": " + string.Join(",", shown));
+            // The cells that went back handed back every cloud and boost they held.
+            Assert.Equal(0, kept);
             NoErrors();
         }
     }

@@ -159,6 +159,27 @@ namespace Game.Tests
             NoErrors();
         }
 
+        // Rounds with a gem end until one rolls a multiplier and a later one rolls none: no button then.
+        [Fact]
+        public void MultiRewardIsRolledAfreshEachGameOver()
+        {
+            Collect(1);
+            Die();
+            var rolled = new List<int> { MultiRewardManager.Instance.multi };
+            while (rolled.Count < 40 && !(rolled.Max() > 1 && rolled.Last() == 1))
+            {
+                Run("click RestartBtn", "click TagglePause", "wait 0.2");
+                Place(PrefabConstant.Coin);
+                Run("wait 0.2");
+                Die();
+                rolled.Add(MultiRewardManager.Instance.multi);
+            }
+
+            Assert.True(rolled.Max() > 1 && rolled.Last() == 1, string.Join(",", rolled));
+            Assert.DoesNotContain("button MultiButton", Run("screen"));
+            NoErrors();
+        }
+
         [Fact]
         public void AdPaysOnlyWhenWatchedAndOnceAfterReturningToMain()
         {

@@ -158,13 +158,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GhostNearTheBirdInTheMenuScores()
+        public void GhostNearTheBirdInTheMenuScoresAndGhostsGoAtPlay()
         {
             Run("wait 2.9");
-            Place(PrefabConstant.Ghost1, 10);
+            var ghosts = new[] { 10, 40, 50 }.Select(x => Place(PrefabConstant.Ghost1, x)).ToList();
+            ghosts.ForEach(g => g.transform.parent = GameUtil.GetHolder().transform);
             var screen = Run("wait 0.1", "screen");
 
             Assert.Contains("text GameObject: + 1\n", screen);
+            Run("click PlayBtn");
+            Assert.All(ghosts, g => Assert.False(g.activeSelf));
             NoErrors();
         }
 

@@ -122,8 +122,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         {
             if (GameUtil.GetPlayer().GetComponent<EnegyController>().Consume(1))
             {
-                // Sends a skill_dash score type, so the combo treats pop and dash as one type.
-                EventManager.Instance.SendEvent(new ScoreEvent(ScoreEventType.skill_dash, GameUtil.GetPlayerPos()));
+                EventManager.Instance.SendEvent(new ScoreEvent(ScoreEventType.skill_pop, GameUtil.GetPlayerPos()));
                 return true;
             }
             else

@@ -39,6 +39,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sound
         public virtual void Stop()
         {
             audioSource.Stop();
+            started = false;
         }
 
         /// <summary>
@@ -104,8 +105,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sound
         }
 
         /// <summary>
-        /// The clip is set before Play but only the first start calls Play; later calls just change
-        /// the fade target.
+        /// The clip is set before Play but only the first start after a Stop calls Play; later calls
+        /// just change the fade target.
         /// </summary>
         protected void StartSoundGradually(AudioClip clip, float Volume)
         {

@@ -56,6 +56,15 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
             StartSpawn();
         }
 
+        /// <summary>
+        /// The loop is stopped and its handle dropped, so the next enable starts it again.
+        /// </summary>
+        public void OnDisable()
+        {
+            StopCoroutine(spamMissiles);
+            spamMissiles = null;
+        }
+
         public void StartSpawn()
         {
             if (spamMissiles == null)

@@ -103,9 +103,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.util
         {
             yield return new WaitForSeconds(time);
             task(_bool);
-            // task.Target is null for a static method, so this line throws after the task has
-            // already run.
-            Debug.Log("do task" + task.Method.ToString() + "--"+ task.Target.ToString());
+            Debug.Log("do task" + task.Method.ToString() + "--"+ task.Target);
         }
 
 

@@ -1,4 +1,5 @@
 using _11SkyLegend.Scripts.Gameplay.game.util;
+using _11SkyLegend.Scripts.Gameplay.store;
 using UnityEngine;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
@@ -136,8 +137,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
                     break;
 
                 case RecordEventType.pop_used:
-                    // pop_used increments the injured counter, not pop_count.
-                    RecordManager.Instance.Injure();
+                    RecordManager.Instance.pop_count++;
+                    StoreManager.instance.StoreAllData();
                     break;
 
                 case RecordEventType.collect:

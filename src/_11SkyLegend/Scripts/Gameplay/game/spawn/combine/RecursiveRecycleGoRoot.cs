@@ -1,3 +1,4 @@
+using System.Linq;
 using _11SkyLegend.Scripts.Gameplay.game.spawn.@base;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
@@ -28,8 +29,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 
         private void CleanLevel(Transform transform)
         {
-            // Children that recycle themselves leave this transform while it is being enumerated.
-            foreach (Transform bg in transform)
+            // Children that recycle themselves leave this transform, so a copy of the list is walked.
+            foreach (Transform bg in transform.Cast<Transform>().ToList())
             {
                 if (bg.GetComponent<RecursiveRecycleGoRoot>() != null)
                 {

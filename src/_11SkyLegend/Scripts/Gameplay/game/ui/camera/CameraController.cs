@@ -61,6 +61,10 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui.camera
 
         void RotateView()
         {
+            if (startRotateCameraTime < 0)
+            {
+                return;
+            }
             var cameraUpDegree = VectorUtil.GetZRotateAngle(transform.up, GameUtil.GetPlayer().transform.up);
             float passingTime = Time.realtimeSinceStartup - startRotateCameraTime;
             // Speed cap ramps from 5 to 50 deg over 5 s of righting; the angle term also scales
