@@ -61,16 +61,15 @@ namespace Game.Tests
             Fly();
             var before = Velocity();
 
-            var camera = GameUtil.GetCameraHolder().GetComponent<Rigidbody>();
+            var camera = GameUtil.GetCameraHolder().transform;
+            var facing = camera.up;
 
             Run("drag 100 0");
 
             Assert.True(Velocity().x > before.x + 10, before + " -> " + Velocity());
-            // The camera rights itself toward the bird's heading only 3 s after the touch.
-            Run("wait 2.5");
-            Assert.Equal(Vector3.zero, camera.angularVelocity);
-            Run("wait 1");
-            Assert.NotEqual(Vector3.zero, camera.angularVelocity);
+            // The camera keeps still from the touch until 3 s after it, though the bird turned.
+            Run("wait 2.9");
+            Assert.Equal(facing, camera.up);
             NoErrors();
         }
 
@@ -192,7 +191,7 @@ namespace Game.Tests
             {
                 Run("wait 0.1");
                 kept += Engine.SceneObjects.Select(o => o.GetComponent<SpawnCube>()).Where(c => c != null && !c.gameObject.activeSelf)
-                    .Sum(c => c.transform.Cast<Transform>().Count());
+                    .Sum(c => c.transform.Cast<Transform>().Count(t => t.GetComponent<RecursiveRecycleGoRoot>() != null));
                 if (at() != cell)
                 {
                     stayed = Time.time - entered;

@@ -168,7 +168,7 @@ namespace Game.Tests
             var rolled = new List<int> { MultiRewardManager.Instance.multi };
             while (rolled.Count < 40 && !(rolled.Max() > 1 && rolled.Last() == 1))
             {
-                Run("click RestartBtn", "click TagglePause", "wait 0.2");
+                Run("click RestartBtn", "wait 0.2");
                 Place(PrefabConstant.Coin);
                 Run("wait 0.2");
                 Die();

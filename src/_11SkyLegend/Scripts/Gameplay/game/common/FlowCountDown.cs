@@ -23,9 +23,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
         }
 
         /// <summary>
-        /// Overrides the base Init, so each enable gives a random third to all of totalLifeTime.
+        /// Does not override the base Init, so OnEnable still gives the full totalLifeTime.
         /// </summary>
-        public override void Init()
+        public virtual void Init()
         {
             leftLifeTime = Random.Range(totalLifeTime / 3, totalLifeTime);
         }
