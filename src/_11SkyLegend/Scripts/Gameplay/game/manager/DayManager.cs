@@ -65,7 +65,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
                 return;
             }
 
-            _2_update();
+            UpdateSky();
             lastUptime = Time.time;
             Refresh4Debug();
         }
@@ -152,8 +152,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             StopFlag = false;
             // start_change_hour holds either the hour the dark blend began from or an hour
             // requested while stopped.
-            int target_hour = (int) start_change_hour;
-            GraduallyChange(target_hour);
+            GraduallyChange((int) start_change_hour);
         }
 
         #endregion
@@ -203,7 +202,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
         private int size = 25;
 
-        private void _2_updateHour()
+        private void UpdateHour()
         {
             if (StopFlag)
             {
@@ -212,21 +211,21 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
             if (ChangeFlag)
             {
-                _2TargetUpdateTime();
+                TargetUpdateTime();
             }
             else
             {
-                _2NormalUpdateTime();
+                NormalUpdateTime();
             }
         }
 
-        private void _2TargetUpdateTime()
+        private void TargetUpdateTime()
         {
             if (Math.Abs(target_hour - now_hour) > 0.001f)
             {
                 // Lerp clamps its ratio at 1, so now_hour reaches the target exactly once
                 // change_need_sec has passed and the else branch ends the change.
-                now_hour = Mathf.Lerp(start_change_hour, (float) target_hour,
+                now_hour = Mathf.Lerp(start_change_hour, target_hour,
                     (Time.time - start_change_time) / change_need_sec);
             }
             else
@@ -240,7 +239,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             }
         }
 
-        private  void _2NormalUpdateTime()
+        private  void NormalUpdateTime()
         {
             // Adds the time since the last update, as updates are throttled: 0.06 seconds with 30
             // seconds per hour adds 0.002 hours.
@@ -253,22 +252,22 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             }
         }
 
-        private void _2_update()
+        private void UpdateSky()
         {
-            _2_updateHour();
-            _2_updateSunIntensity();
-            _2_updateSunColor();
-            _2_updateBackGroudColor();
+            UpdateHour();
+            UpdateSunIntensity();
+            UpdateSunColor();
+            UpdateBackGroundColor();
         }
 
 
 
-        private void _2_updateSunLight()
+        private void UpdateSunLight()
         {
             sunLight.transform.localRotation = Quaternion.Euler(new Vector3(0, -now_hour / 24 * 360 + 180, 0));
         }
 
-        private Color _2_getSunColorByTime(float hour)
+        private Color GetSunColorByTime(float hour)
         {
             TimePair timePair = new TimePair(hour);
             Color colorBefore = colors_sun[timePair.floor];
@@ -276,7 +275,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             return Color.Lerp(colorBefore, colorAfter, timePair.dot);
         }
 
-        private  void _2_updateSunColor()
+        private  void UpdateSunColor()
         {
             Color target = GetSunColorWithChange();
             // Skips the write only when both the sun and the ambient light already equal the
@@ -300,13 +299,13 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             {
                 // During a change the colour blends from the start hour's colour to the target
                 // keyframe by elapsed time, not by now_hour.
-                Color colorBefore = _2_getSunColorByTime(start_change_hour);
+                Color colorBefore = GetSunColorByTime(start_change_hour);
                 Color colorAfter = colors_sun[target_hour];
                 target = Color.Lerp(colorBefore, colorAfter, changeRatio());
             }
             else
             {
-                target = _2_getSunColorByTime(now_hour);
+                target = GetSunColorByTime(now_hour);
             }
 
             return target;
@@ -317,7 +316,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             return (Time.time - start_change_time) / change_need_sec;
         }
 
-        private float _2_getSunIntensity()
+        private float GetSunIntensity()
         {
             TimePair timePair = new TimePair(now_hour);
             float intensityBefore = sunIntensity[timePair.floor];
@@ -325,12 +324,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             return Mathf.Lerp(intensityBefore, intensityAfter, timePair.dot);
         }
 
-        private  void _2_updateSunIntensity()
+        private  void UpdateSunIntensity()
         {
-            sunLight.intensity = _2_getSunIntensity();
+            sunLight.intensity = GetSunIntensity();
         }
 
-        private Color _2_getBackGroudColorByTime(float hour)
+        private Color GetBackGroundColorByTime(float hour)
         {
             TimePair tp = new TimePair(hour);
             Color colorBefore = colors_bak[tp.floor];
@@ -338,26 +337,26 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
             return Color.Lerp(colorBefore, colorAfter, tp.dot);
         }
 
-        private Color _2_getBackGroudColorWithChange()
+        private Color GetBackGroundColorWithChange()
         {
             Color target;
             if (ChangeFlag)
             {
-                Color colorBefore = _2_getBackGroudColorByTime(start_change_hour);
+                Color colorBefore = GetBackGroundColorByTime(start_change_hour);
                 Color colorAfter = colors_bak[target_hour];
                 target = Color.Lerp(colorBefore, colorAfter, changeRatio());
             }
             else
             {
-                target = _2_getBackGroudColorByTime(now_hour);
+                target = GetBackGroundColorByTime(now_hour);
             }
 
             return target;
         }
 
-        private void _2_updateBackGroudColor()
+        private void UpdateBackGroundColor()
         {
-            Color target = _2_getBackGroudColorWithChange();
+            Color target = GetBackGroundColorWithChange();
             if (target.Equals(util.GameUtil.GetCamera().backgroundColor))
             {
                 return;
@@ -370,8 +369,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
         public void RandomTime()
         {
-            int todo = util.MathUtil.Rnd(24);
-            GraduallyChange(todo);
+            GraduallyChange(util.MathUtil.Rnd(24));
         }
     }
 
