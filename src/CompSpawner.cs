@@ -13,10 +13,10 @@ public class CompSpawner : RecursiveRecycleGoRoot
     {
         // Stored before spawning because SpawnOne reads it.
         SpawnRange = fatherRange;
-        SpawnOneAtThisLevel();
+        SpawnThisLevel();
     }
 
-    private void SpawnOneAtThisLevel()
+    private void SpawnThisLevel()
     {
         // Each of the SpawnCount tries passes Rate100(SpawnProbability) on its own, so 0 to
         // SpawnCount children appear.

@@ -34,7 +34,7 @@ public class GameMainEntryStateManager : MonoBehaviour
 
         MonoSingletion<PauseManager>.Instance.NoPauseForce(); 
 
-        GameUtil.ToStartPot();
+        GameUtil.ToStartPos();
     }
 
     void AfterFirstEntry()

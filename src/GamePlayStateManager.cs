@@ -17,7 +17,7 @@ public class GamePlayStateManager : MonoBehaviour
 
     private void OnEnable()
     {
-        GameUtil.ToStartPot();
+        GameUtil.ToStartPos();
         GameUtil.Reset();
 
         MonoSingletion<UIManager>.Instance.ShowGamePlayUI();

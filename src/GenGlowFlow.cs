@@ -7,14 +7,14 @@ using UnityEngine;
 /// </summary>
 public class GenGlowFlow : MonoBehaviour, ICleanable
 {
-    Coroutine genCoroutine1;
-    Coroutine genCoroutine2;
+    Coroutine flowCoroutine;
+    Coroutine flowBoostCoroutine;
     private void OnEnable()
     {
         // A random 0–9 second start delay and a 10–20 second period keep the two spawners out of
         // step.
-        genCoroutine1 = AsyncUtil.ScheduleDo(Random.Range(0, 10), Random.Range(10f, 20f), GenFlow);
-        genCoroutine2 = AsyncUtil.ScheduleDo(Random.Range(0, 10), Random.Range(10f, 20f), GenFlowBoost);
+        flowCoroutine = AsyncUtil.ScheduleDo(Random.Range(0, 10), Random.Range(10f, 20f), GenFlow);
+        flowBoostCoroutine = AsyncUtil.ScheduleDo(Random.Range(0, 10), Random.Range(10f, 20f), GenFlowBoost);
     }
 
     private void GenFlow()
@@ -32,8 +32,8 @@ public class GenGlowFlow : MonoBehaviour, ICleanable
 
     public void CleanSelf()
     {
-        if (genCoroutine1 != null) { AsyncUtil.StopCoroutine(genCoroutine1); }
-        if (genCoroutine2 != null) { AsyncUtil.StopCoroutine(genCoroutine2); }
+        if (flowCoroutine != null) { AsyncUtil.StopCoroutine(flowCoroutine); }
+        if (flowBoostCoroutine != null) { AsyncUtil.StopCoroutine(flowBoostCoroutine); }
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class LangManager
 
     public static void SelectLang(int select)
     {
-        MonoSingletion<UserSettingManager>.Instance.SelectLong(select);
+        MonoSingletion<UserSettingManager>.Instance.SelectLang(select);
     }
 
     static LangManager()

@@ -139,7 +139,7 @@ public class SkyCloudManage : CheckAndChangeBaseManager<SkyCloudManage> {
                 thickNearCloud();
                 break;
             case 3:
-                OnlyFarCloudThink();
+                OnlyFarCloudThick();
                 break;
             case 4:
                 OnlyFarCloudThin();
@@ -228,7 +228,7 @@ public class SkyCloudManage : CheckAndChangeBaseManager<SkyCloudManage> {
         boolList[4] = true;
     }
 
-    public void OnlyFarCloudThink()
+    public void OnlyFarCloudThick()
     {
         boolList[0] = true;
     }

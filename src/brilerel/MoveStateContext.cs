@@ -179,7 +179,7 @@ namespace brilerel {
         }
 
         private void MovingCameraStrat(Vector2 joyStickInputDirection) {
-            var q = Quaternion.AngleAxis(GetFeedAngle(), Vector3.forward);
+            var q = Quaternion.AngleAxis(GetCameraHolderAngle(), Vector3.forward);
             // Turns the input by the camera holder's roll, so that up on the screen means up in
             // the camera's view.
             var p = q * joyStickInputDirection;
@@ -187,11 +187,11 @@ namespace brilerel {
         }
 
 
-        private float GetFeedAngle() {
+        private float GetCameraHolderAngle() {
             if (GameUtil.GetCameraHolder() == null)
                 return 0;
-            var feedTransform = GameUtil.GetCameraHolder().GetComponent<Transform>();
-            return VectorUtil.GetZRotateAngle(Vector3.up, feedTransform.up);
+            var cameraHolder = GameUtil.GetCameraHolder().GetComponent<Transform>();
+            return VectorUtil.GetZRotateAngle(Vector3.up, cameraHolder.up);
         }
 
         private float AdjustForceDirect() {

@@ -8,23 +8,23 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
     /// </summary>
     public class SkillManager : SceneSingleton<SkillManager>
     {
-        private Dictionary<int, BaseSkill> hasSkill = new Dictionary<int, BaseSkill>();
+        private Dictionary<int, BaseSkill> skills = new Dictionary<int, BaseSkill>();
 
         public void Start()
         {
-            hasSkill.Add(1, new SkillDash());
-            hasSkill.Add(2, new SkillPop());
+            skills.Add(1, new SkillDash());
+            skills.Add(2, new SkillPop());
         }
 
 
         /// <summary>
         /// Unknown ids return false rather than throwing.
         /// </summary>
-        public bool UserSkill(int skillId)
+        public bool UseSkill(int skillId)
         {
-            if (hasSkill.ContainsKey(skillId))
+            if (skills.ContainsKey(skillId))
             {
-                return hasSkill[skillId].Use();
+                return skills[skillId].Use();
             }
             else
             {

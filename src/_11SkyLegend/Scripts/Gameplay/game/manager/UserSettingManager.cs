@@ -112,7 +112,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         }
 
         //set language select
-        public void SelectLong(int select)
+        public void SelectLang(int select)
         {
             langSelect = select;
             SaveData();

@@ -272,10 +272,10 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             // Button is disabled and dimmed to half alpha for the whole cooldown; Cooling restores
             // both.
             DiceBtn.GetComponent<Button>().interactable = false;
-            Image image1 = DiceBtn.GetComponent<Image>();
-            Color c = image1.color;
+            Image image = DiceBtn.GetComponent<Image>();
+            Color c = image.color;
             c.a = 0.5f;
-            image1.color = c;
+            image.color = c;
             // A 10 s cooldown, drawn as the button's fill growing back from 0 to 1.
             StartCoroutine(Cooling(10f));
         }

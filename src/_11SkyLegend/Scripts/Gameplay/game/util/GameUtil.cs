@@ -120,11 +120,11 @@ namespace _11SkyLegend.Scripts.Gameplay.game.util
 
         public static void TagStart()
         {
-            // Keeps a full 3D position that ToStartPot moves the player back to.
+            // Keeps a full 3D position that ToStartPos moves the player back to.
             absStart = GetPlayer().transform.position;
         }
 
-        public static void ToStartPot()
+        public static void ToStartPos()
         {
             GetPlayer().transform.position = absStart;
         }

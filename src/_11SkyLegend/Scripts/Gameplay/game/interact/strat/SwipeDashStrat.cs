@@ -13,14 +13,14 @@ namespace _11SkyLegend.Scripts.Gameplay.game.interact.strat
         /// </summary>
         public static bool interact_disable = false;
 
-        private bool DisableInter()
+        private bool IsInteractDisabled()
         {
             return interact_disable || PauseManager.Instance.GetPaused();
         }
 
         public override void OnTouch()
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
@@ -30,7 +30,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.interact.strat
 
         public override void OnOffTouch()
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
@@ -38,7 +38,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.interact.strat
 
         public override void OnDoubleClick()
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
@@ -48,18 +48,18 @@ namespace _11SkyLegend.Scripts.Gameplay.game.interact.strat
 
         public override void OnClick()
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
 
             // A tap uses skill 2 regardless of whether the skill was available.
-            SceneSingleton<SkillManager>.Instance.UserSkill(2);
+            SceneSingleton<SkillManager>.Instance.UseSkill(2);
         }
 
         public override void OnDrag(Vector2 joyStickInputDirection)
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
@@ -69,14 +69,14 @@ namespace _11SkyLegend.Scripts.Gameplay.game.interact.strat
 
         public override void Swipe(Vector2 swipeDirect)
         {
-            if (DisableInter())
+            if (IsInteractDisabled())
             {
                 return;
             }
 
-            // Dash runs only when UserSkill(1) reports success, so a swipe does nothing while that
+            // Dash runs only when UseSkill(1) reports success, so a swipe does nothing while that
             // skill is unavailable.
-            if (SceneSingleton<SkillManager>.Instance.UserSkill(1))
+            if (SceneSingleton<SkillManager>.Instance.UseSkill(1))
             {
                 PlayerController.Instance.m_SpriteActManager.Dash(swipeDirect);
             }

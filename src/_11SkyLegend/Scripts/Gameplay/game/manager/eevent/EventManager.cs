@@ -93,7 +93,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
 
         private void HandleTaskEvent(IEvent eevent)
         {
-            RecordEventType recordEventType = ((RecordEvent) eevent).getScoreEventType();
+            RecordEventType recordEventType = ((RecordEvent) eevent).getRecordEventType();
             brilerel.TaskManager.Instance.ReceiveEvent(new brilerel.MissonEvent(recordEventType, 1));
         }
 
@@ -104,7 +104,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
 
         private void HandleRecordEvent(IEvent eevent)
         {
-            RecordEventHandler.insance.HandleRecordEvent((RecordEvent) eevent);
+            RecordEventHandler.instance.HandleRecordEvent((RecordEvent) eevent);
         }
     }
 
@@ -113,11 +113,11 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
     /// </summary>
     public class RecordEventHandler
     {
-        public static RecordEventHandler insance = new RecordEventHandler();
+        public static RecordEventHandler instance = new RecordEventHandler();
 
         public void HandleRecordEvent(RecordEvent eevent)
         {
-            switch (eevent.getScoreEventType())
+            switch (eevent.getRecordEventType())
             {
                 case RecordEventType.enemy_destroy:
                     RecordManager.Instance.EnemyDestroy();
@@ -151,7 +151,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
                     break;
 
                 default:
-                    Debug.Log("Not support" + eevent.getScoreEventType());
+                    Debug.Log("Not support" + eevent.getRecordEventType());
                     break;
             }
         }

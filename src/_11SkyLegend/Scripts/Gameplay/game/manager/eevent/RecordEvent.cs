@@ -30,7 +30,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
             return EventType.RecordEvent;
         }
 
-        public RecordEventType getScoreEventType()
+        public RecordEventType getRecordEventType()
         {
             return _recordEventType;
         }

@@ -18,9 +18,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 
         public int XAxis_spawnCubeSizeRadius = 1;
 
-        private Coroutine _coroutine1;
+        private Coroutine _cleanCoroutine;
 
-        private Coroutine _coroutine2;
+        private Coroutine _genCoroutine;
 
         public bool gening = false;
 
@@ -45,33 +45,33 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
                 AsyncUtil.StopCoroutine(coroutine);
             }
 
-            if (_coroutine1 != null)
+            if (_cleanCoroutine != null)
             {
-                AsyncUtil.StopCoroutine(_coroutine1);
+                AsyncUtil.StopCoroutine(_cleanCoroutine);
             }
 
-            if (_coroutine2 != null)
+            if (_genCoroutine != null)
             {
-                AsyncUtil.StopCoroutine(_coroutine2);
+                AsyncUtil.StopCoroutine(_genCoroutine);
             }
         }
         
         private void Start()
         {
             // Gen and Clean are also rerun on a schedule, besides the trigger-driven CubesUpdate.
-            var coroutine1 = AsyncUtil.ScheduleDo(0, 10, Gen);
-            var coroutine2 = AsyncUtil.ScheduleDo(0, 10, Clean);
+            var genCoroutine = AsyncUtil.ScheduleDo(0, 10, Gen);
+            var cleanCoroutine = AsyncUtil.ScheduleDo(0, 10, Clean);
             
-            CoroutineHolder.Add(coroutine1);
-            CoroutineHolder.Add(coroutine2);
+            CoroutineHolder.Add(genCoroutine);
+            CoroutineHolder.Add(cleanCoroutine);
         }
 
         public void CubesUpdate()
         {
             // Clean runs before Gen so a cell leaving range is removed from the map before new
             // cells are queued.
-            _coroutine1 = AsyncUtil.Asyn(Clean);
-            _coroutine2 = AsyncUtil.Asyn(Gen);
+            _cleanCoroutine = AsyncUtil.Asyn(Clean);
+            _genCoroutine = AsyncUtil.Asyn(Gen);
         }
 
         public void Clean()

@@ -29,12 +29,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui.camera
         void FixedUpdate()
         {
             //handle touch
-            NewMethod();
+            HandleTouch();
             //handle rotate 
             RotateView();
         }
 
-        private void NewMethod()
+        private void HandleTouch()
         {
             // Auto-righting waits 3 s after the last touch ends; any touch cancels it and stops
             // the spin at once.
