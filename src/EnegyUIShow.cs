@@ -22,16 +22,16 @@ public class EnegyUIShow : MonoBehaviour
         enegyController = GetPlayer().GetComponent<EnegyController>();
         int maxEnegy = enegyController.GetMaxEnegy();
         int ind = 0;
-        foreach (Transform transform in this.transform)
+        foreach (Transform child in this.transform)
         {
             if (ind < maxEnegy)
             {
-                transform.gameObject.SetActive(true);
+                child.gameObject.SetActive(true);
 
             }
             else
             {
-                transform.gameObject.SetActive(false);
+                child.gameObject.SetActive(false);
             }
             ind++;
         }
@@ -50,17 +50,17 @@ public class EnegyUIShow : MonoBehaviour
         // get finalColor and the rest darkColor.
         int ind = enegyController.GetEnegy();
 
-        foreach (Transform transform in this.transform)
+        foreach (Transform child in this.transform)
         {
-            if (transform.gameObject.activeSelf)
+            if (child.gameObject.activeSelf)
             {
                 if (ind > 0)
                 {
-                    transform.gameObject.GetComponent<RawImage>().color = finalColor;
+                    child.gameObject.GetComponent<RawImage>().color = finalColor;
                 }
                 else
                 {
-                    transform.gameObject.GetComponent<RawImage>().color = darkColor;
+                    child.gameObject.GetComponent<RawImage>().color = darkColor;
                 }
                 ind--;
             }

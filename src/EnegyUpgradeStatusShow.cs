@@ -12,18 +12,18 @@ public class EnegyUpgradeStatusShow : MonoBehaviour
     void Start()
     {
         int ind = Constant.maxEnegy;
-        foreach (Transform transform in this.transform)
+        foreach (Transform child in this.transform)
         {
             // Decrements before testing, so with a maximum of 3 the first three children stay
             // active and the rest are hidden.
             ind -= 1;
             if (ind >= 0)
             {
-                transform.gameObject.SetActive(true);
+                child.gameObject.SetActive(true);
             }
             else
             {
-                transform.gameObject.SetActive(false);
+                child.gameObject.SetActive(false);
             }
         }
     }
@@ -33,11 +33,11 @@ public class EnegyUpgradeStatusShow : MonoBehaviour
     {
         int current = UpgradableDataProvider.Instance.MaxEnegy;
 
-        foreach (Transform transform in this.transform)
+        foreach (Transform child in this.transform)
         {
             // With MaxEnegy 2, children 0 and 1 get alpha 1 and every later child gets 0.2.
             current -= 1;
-            Color color = transform.GetComponent<Image>().color;
+            Color color = child.GetComponent<Image>().color;
             if (current < 0)
             {
                 color.a = 0.2f;
@@ -46,7 +46,7 @@ public class EnegyUpgradeStatusShow : MonoBehaviour
             {
                 color.a = 1;
             }
-            transform.GetComponent<Image>().color = color;
+            child.GetComponent<Image>().color = color;
 
         }
     }

@@ -23,19 +23,19 @@ public class InitGenFlow : MonoBehaviour
     {
         // A random point within 50 units of a spot 50 units below this object, with z 0. The boost
         // flow uses a 100 unit radius.
-        var vector2 = Random.insideUnitCircle * 50 + new Vector2(transform.position.x, transform.position.y - 50);
-        var os = MonoSingletion<ObjectPool>.Instance.GetObj(
-            GameUtil.GetHolder().transform, vector2,
+        var pos = Random.insideUnitCircle * 50 + new Vector2(transform.position.x, transform.position.y - 50);
+        var flow = MonoSingletion<ObjectPool>.Instance.GetObj(
+            GameUtil.GetHolder().transform, pos,
             "Prefabs/Gameplay/01.Sprites/Neutral/FlowTail");
-        os.GetComponent<RiverTrailSprite>().CleanSelf();
+        flow.GetComponent<RiverTrailSprite>().CleanSelf();
     }
     
     private void GenFlowBoost()
     {
-        var vector2 = Random.insideUnitCircle * 100 + new Vector2(transform.position.x, transform.position.y - 50);
-        var os = MonoSingletion<ObjectPool>.Instance.GetObj(
-            GameUtil.GetHolder().transform, vector2,
+        var pos = Random.insideUnitCircle * 100 + new Vector2(transform.position.x, transform.position.y - 50);
+        var flow = MonoSingletion<ObjectPool>.Instance.GetObj(
+            GameUtil.GetHolder().transform, pos,
             "Prefabs/Gameplay/01.Sprites/Neutral/FlowTailBoost");
-        os.GetComponent<RiverTrailSprite>().CleanSelf();
+        flow.GetComponent<RiverTrailSprite>().CleanSelf();
     }
 }

@@ -51,16 +51,16 @@ public class MeteorFadableModule : FadableModule
 
     private void FireOne()
     {
-        var vector3 = GameUtil.GetPlayer().transform.position;
-        var vector2 = Random.insideUnitCircle;
+        var playerPos = GameUtil.GetPlayer().transform.position;
+        var offset = Random.insideUnitCircle;
         // Random within 2000 units of the player in x and y, then shifted depth up and depth
         // forward. With depth 100 that is 100 above and 100 ahead.
-        var worldPos = new Vector3(vector2.x, vector2.y, 0) * 2000 +
-                       vector3 + Vector3.up * depth +
+        var worldPos = new Vector3(offset.x, offset.y, 0) * 2000 +
+                       playerPos + Vector3.up * depth +
                        Vector3.forward * depth;
 
-        var obj = MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform,
+        var meteor = MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform,
             worldPos, "Prefabs/Gameplay/02.Ambient/Ambient/Meteor");
-        obj.GetComponent<MeteorSpriteController>().Fire(direct);
+        meteor.GetComponent<MeteorSpriteController>().Fire(direct);
     }
 }

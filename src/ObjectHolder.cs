@@ -20,9 +20,9 @@ public class ObjectHolder : MonoBehaviour
     public void Clean()
     {
         // Recycled children leave this transform, so a copy of the list is walked.
-        foreach (Transform transform in transform.Cast<Transform>().ToList())
+        foreach (Transform child in transform.Cast<Transform>().ToList())
         {
-            var components = transform.GetComponents<RecursiveRecycleGoRoot>();
+            var components = child.GetComponents<RecursiveRecycleGoRoot>();
             if (components != null)
             {
                 foreach (var recursiveRecycleGoRoot in components)

@@ -24,9 +24,9 @@ public class SmallBirdController : MonoBehaviour
     {
         // Creates a separate helper object whose position gets a new random offset around
         // flowTarget, so the bird drifts instead of homing straight in.
-        var GameObject = new GameObject("follow_with_diff");
+        var followObject = new GameObject("follow_with_diff");
 
-        var comp = GameObject.AddComponent<PlayerTracker>();
+        var comp = followObject.AddComponent<PlayerTracker>();
         comp.no_diff = true;
         follow_with_diff = comp.transform;
 

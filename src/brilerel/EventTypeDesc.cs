@@ -6,16 +6,16 @@ using _11SkyLegend.Scripts.Gameplay.game.util;
 
 namespace brilerel {
     public class EventTypeDesc {
-        private static Dictionary<RecordEventType, string> Dictionary = new Dictionary<RecordEventType, string>();
+        private static Dictionary<RecordEventType, string> descriptions = new Dictionary<RecordEventType, string>();
 
-        public static string Get(RecordEventType spawnCubeEnum) {
+        public static string Get(RecordEventType eventType) {
             // Filled on first use from the enum; a key missing from that map throws
             // KeyNotFoundException.
-            if (Dictionary.Count <= 0) {
-                Dictionary = EnumUtil.EnumToDict<RecordEventType>();
+            if (descriptions.Count <= 0) {
+                descriptions = EnumUtil.EnumToDict<RecordEventType>();
             }
 
-            return Dictionary[spawnCubeEnum];
+            return descriptions[eventType];
         }
     }
 }

@@ -28,27 +28,27 @@ namespace _11SkyLegend.Scripts.Gameplay.game.player
 
         private void OnCollisionEnter(Collision collision)
         {
-            string tag = collision.collider.tag;
-            if (tag.Equals("Crystal"))
+            string otherTag = collision.collider.tag;
+            if (otherTag.Equals("Crystal"))
             {
                 MonoSingletion<EventManager>.Instance.SendEvent(new RecordEvent(RecordEventType.collect, 1));
                 ObjectPool.Instance.RecycleCleanStatusAsGoRoot(collision.gameObject);
             }
-            else if (tag.Equals("Boost"))
+            else if (otherTag.Equals("Boost"))
             {
                 // Boost heals whether it arrives as a solid collision or as a trigger, so either
                 // collider setup on the pickup works.
                 m_playerSpriteHealthManager.recover(1);
             }
-            else if (tag.Equals("Ghost"))
+            else if (otherTag.Equals("Ghost"))
             {
                 m_playerSpriteHealthManager.OnDamage(1, collision.transform.position);
             }
         }
 
-        private void OnTriggerEnter(Collider collider)
+        private void OnTriggerEnter(Collider other)
         {
-            if (collider.tag.Equals("Boost"))
+            if (other.tag.Equals("Boost"))
             {
                 m_playerSpriteHealthManager.recover(1);
             }

@@ -92,13 +92,13 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
                         {
                             // Random.Range with ints excludes the upper bound, so any index in the
                             // array can be picked; an empty array would throw.
-                            var go = spawPosition[Random.Range(0, spawPosition.Length)];
-                            var gameObject = MonoSingletion<ObjectPool>.Instance.GetObj(
+                            var spawnPoint = spawPosition[Random.Range(0, spawPosition.Length)];
+                            var spawned = MonoSingletion<ObjectPool>.Instance.GetObj(
                                 objectHolder.transform,
-                                go.transform.position,
+                                spawnPoint.transform.position,
                                 SpawnPrefabPath.get(GetRandom())
                             );
-                            initSpawedSprite(gameObject);
+                            initSpawedSprite(spawned);
                         }
                     }
                 }

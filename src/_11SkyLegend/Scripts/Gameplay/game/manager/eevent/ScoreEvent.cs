@@ -12,11 +12,11 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager.eevent
         /// Score events beyond this distance from the player are ignored by EventManager.
         /// </summary>
         public const int validate_radius = 50;
-        public  ScoreEvent(ScoreEventType _scoreEventType, Vector3 vector3)
+        public  ScoreEvent(ScoreEventType _scoreEventType, Vector3 pos)
         {
             this._scoreEventType = _scoreEventType;
 
-            this.pos = vector3;
+            this.pos = pos;
         }
 
         public EventType GetType()

@@ -168,12 +168,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             return GetPosNo(transformPosition);
         }
 
-        protected V2Pair GetPosNo(Vector2 vector2)
+        protected V2Pair GetPosNo(Vector2 position)
         {
             // Rounding makes a cell centred on multiples of CubeSize, e.g. y=74 with size 50 gives
             // 1, y=76 gives 2.
-            var pos_y_number = (int)System.Math.Round(vector2.y / CubeSize);
-            var pos_x_number = (int)System.Math.Round(vector2.x / CubeSize);
+            var pos_y_number = (int)System.Math.Round(position.y / CubeSize);
+            var pos_x_number = (int)System.Math.Round(position.x / CubeSize);
             return new V2Pair(pos_x_number, pos_y_number);
         }
 
@@ -211,21 +211,21 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             }
 
             GameObject
-                gameObject = MonoSingletion<ObjectPool>.Instance.GetObj(
+                cube = MonoSingletion<ObjectPool>.Instance.GetObj(
                     transform,
                     Vector3.zero,
                     prefabPath
                 );
             // The cell position must be set before Init, which spawns children relative to it.
-            gameObject.transform.position = new Vector3(cubePos.x * CubeSize, cubePos.y * CubeSize, transform.position.z);
-            gameObject.GetComponent<SpawnCube>().addCubePos(cubePos);
-            gameObject.GetComponent<SpawnCube>().Init(this);
+            cube.transform.position = new Vector3(cubePos.x * CubeSize, cubePos.y * CubeSize, transform.position.z);
+            cube.GetComponent<SpawnCube>().addCubePos(cubePos);
+            cube.GetComponent<SpawnCube>().Init(this);
             if (cubers.ContainsKey(cubePos))
             {
-                MonoSingletion<ObjectPool>.Instance.RecycleObj(gameObject);
+                MonoSingletion<ObjectPool>.Instance.RecycleObj(cube);
             }
 
-            cubers.Add(cubePos, gameObject.GetComponent<SpawnCube>());
+            cubers.Add(cubePos, cube.GetComponent<SpawnCube>());
         }
     }
 }

@@ -55,14 +55,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 
         private void SpawnNextLevel()
         {
-            foreach (Transform bg in transform)
+            foreach (Transform child in transform)
             {
-                GameObject gameObject = bg.gameObject;
-
-                var IntensityCombineSpawner = gameObject.GetComponent<IntensityCombineSpawner>();
-                if (IntensityCombineSpawner != null)
+                var childSpawner = child.GetComponent<IntensityCombineSpawner>();
+                if (childSpawner != null)
                 {
-                    IntensityCombineSpawner.Spawn(SpawnRange);
+                    childSpawner.Spawn(SpawnRange);
                 }
                 //这里不要变动transform才能够被foreach
             }

@@ -5,18 +5,18 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 {
     public class LandEnumPrefabPath
     {
-        private static Dictionary<LandEnum, string> Dictionary = new Dictionary<LandEnum, string>();
+        private static Dictionary<LandEnum, string> paths = new Dictionary<LandEnum, string>();
         /// <summary>
         /// Fills the table lazily on first use; an enum with no entry throws KeyNotFoundException.
         /// </summary>
-        public static string Get(LandEnum spawnCubeEnum)
+        public static string Get(LandEnum landEnum)
         {
-            if (Dictionary.Count<=0)
+            if (paths.Count<=0)
             {
-                Dictionary = EnumUtil.EnumToDict<LandEnum>();
+                paths = EnumUtil.EnumToDict<LandEnum>();
             }
 
-            return Dictionary[spawnCubeEnum]; 
+            return paths[landEnum]; 
             
         }
     }

@@ -27,34 +27,34 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             MonoSingletion<ObjectPool>.Instance.RecycleObj(transform.gameObject);
         }
 
-        private void CleanLevel(Transform transform)
+        private void CleanLevel(Transform level)
         {
-            // Children that recycle themselves leave this transform, so a copy of the list is walked.
-            foreach (Transform bg in transform.Cast<Transform>().ToList())
+            // Children that recycle themselves leave this level, so a copy of the list is walked.
+            foreach (Transform child in level.Cast<Transform>().ToList())
             {
-                if (bg.GetComponent<RecursiveRecycleGoRoot>() != null)
+                if (child.GetComponent<RecursiveRecycleGoRoot>() != null)
                 {
-                    bg.GetComponent<RecursiveRecycleGoRoot>().RootRecycleSelf();
+                    child.GetComponent<RecursiveRecycleGoRoot>().RootRecycleSelf();
                 }
-                else if (bg.GetComponent<ICleanable>() != null)
+                else if (child.GetComponent<ICleanable>() != null)
                 {
                     // Plain cleanables recurse so deeper roots are still found.
-                    CleanLevel(bg);
+                    CleanLevel(child);
                 }
             }
 
-            CleanAllCleanable(transform);
+            CleanAllCleanable(level);
         }
 
-        private void CleanAllCleanable(Transform transform)
+        private void CleanAllCleanable(Transform level)
         {
-            ICleanable[] cleanables = transform.GetComponents<ICleanable>();
-            foreach (var re in cleanables)
+            ICleanable[] cleanables = level.GetComponents<ICleanable>();
+            foreach (var cleanable in cleanables)
             {
                 // Roots are skipped here because RootRecycleSelf already calls their CleanSelf.
-                if (!(re is RecursiveRecycleGoRoot))
+                if (!(cleanable is RecursiveRecycleGoRoot))
                 {
-                    re.CleanSelf();
+                    cleanable.CleanSelf();
                 }
             }
         }

@@ -79,9 +79,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             var cubeSize = new Vector3(CubeSize, CubeSize, CubeSize);
             var boxCollider = GetComponent<BoxCollider>();
             boxCollider.size = boxCollider.size = cubeSize;
-            foreach (var ISpawner in GetComponents<ISpawner>())
+            foreach (var spawner in GetComponents<ISpawner>())
             {
-                ISpawner.Spawn(LocalGen);
+                spawner.Spawn(LocalGen);
             }
         }
 

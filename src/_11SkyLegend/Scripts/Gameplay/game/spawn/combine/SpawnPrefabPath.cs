@@ -9,38 +9,38 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
         /// <summary>
         /// Maps each SpawnEnum to the prefab path held in its Description attribute.
         /// </summary>
-        private static Dictionary<SpawnEnum, string> Dictionary = new Dictionary<SpawnEnum, string>();
+        private static Dictionary<SpawnEnum, string> paths = new Dictionary<SpawnEnum, string>();
 
         public static string get(SpawnEnum spawnEnum)
         {
-            if (Dictionary.Count <= 0)
+            if (paths.Count <= 0)
             {
-                Dictionary = EnumToDict();
+                paths = EnumToDict();
             }
 
-            return Dictionary[spawnEnum];
+            return paths[spawnEnum];
         }
 
-        private static string GetEnumDescription(Enum obj)
+        private static string GetEnumDescription(Enum value)
         {
             // Throws if a value has no Description attribute, since element 0 is read directly.
-            return ((DescriptionAttribute)((obj.GetType().GetField(obj.ToString()))).GetCustomAttributes(
+            return ((DescriptionAttribute)((value.GetType().GetField(value.ToString()))).GetCustomAttributes(
                 typeof(DescriptionAttribute), false)[0]).Description;
         }
 
         private static Dictionary<SpawnEnum, string> EnumToDict()
         {
-            Dictionary<SpawnEnum, string> Dictionary = new Dictionary<SpawnEnum, string>();
-            Array testEnumValues = Enum.GetValues(typeof(SpawnEnum));
-            for (long i = 0; i < testEnumValues.LongLength; i++)
+            Dictionary<SpawnEnum, string> result = new Dictionary<SpawnEnum, string>();
+            Array values = Enum.GetValues(typeof(SpawnEnum));
+            for (long i = 0; i < values.LongLength; i++)
             {
-                SpawnEnum temp = (SpawnEnum)testEnumValues.GetValue(i);
-                string temptext = GetEnumDescription(temp);
+                SpawnEnum spawnEnum = (SpawnEnum)values.GetValue(i);
+                string path = GetEnumDescription(spawnEnum);
                 // Enum values sharing a number would add the same key twice and throw.
-                Dictionary.Add(temp, temptext);
+                result.Add(spawnEnum, path);
             }
 
-            return Dictionary;
+            return result;
         }
     }
 }

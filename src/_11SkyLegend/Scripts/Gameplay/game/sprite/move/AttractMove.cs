@@ -177,9 +177,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sprite.move
         /// Setting the same target again does nothing, so trails, effects and the countdown start
         /// only once.
         /// </summary>
-        public void SetTarget(Transform transform)
+        public void SetTarget(Transform newTarget)
         {
-            if(transform == this.target)
+            if(newTarget == this.target)
             {
                 return;
             }
@@ -192,7 +192,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sprite.move
           // The enemy is reparented to the holder so that it moves on its own instead of with the
           // spawn chunk.
           m_Rigidbody.transform.parent = GameUtil.GetHolder().transform;
-            this.target = transform;
+            this.target = newTarget;
             active = true;
             PlayActiveEffect();
             CountDownLifeCycle();

@@ -115,20 +115,20 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sprite.move
         /// Only the first target snaps the heading; later targets are steered toward. The force
         /// parameter is never used.
         /// </summary>
-        public void SetTarget(Transform transform,bool force)
+        public void SetTarget(Transform newTarget,bool force)
         {
-            if(transform == this.target)
+            if(newTarget == this.target)
             {
                 return;
             }
             if (this.target == null)
             {
-                this.target = transform;
+                this.target = newTarget;
                 Vector3 nml = (target.position-this.transform.position).normalized;
                 m_Rigidbody.transform.up = nml;
                 return;
             }
-            this.target = transform;
+            this.target = newTarget;
 
         }
 
