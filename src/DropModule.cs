@@ -36,10 +36,10 @@ public class DropModule : MonoBehaviour, ICleanable
         // Nothing spawns unless Rate100 passes for rate2Drop (default 5).
         if (MathUtil.Rate100(rate2Drop))
         {
-            int lenth = MathUtil.Rnd(genPrefab.Count);
+            int index = MathUtil.Rnd(genPrefab.Count);
             // The drop goes under the shared holder at this object's world position, not under
             // this object.
-            MonoSingletion<ObjectPool>.Instance.GetObj(holder, transform.position, genPrefab[lenth]);
+            MonoSingletion<ObjectPool>.Instance.GetObj(holder, transform.position, genPrefab[index]);
         }
     }
 

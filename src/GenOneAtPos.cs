@@ -13,9 +13,9 @@ public class GenOneAtPos : MonoBehaviour
     /// </summary>
     private void Start()
     {
-        var playerTrans = GameUtil.GetPlayer().transform.position;
+        var playerPos = GameUtil.GetPlayer().transform.position;
         var obj = MonoSingletion<ObjectPool>.Instance.GetObj(transform,
-            new Vector3(playerTrans.x, playerTrans.y, transform.position.z), LandEnumPrefabPath.Get(_landEnum));
+            new Vector3(playerPos.x, playerPos.y, transform.position.z), LandEnumPrefabPath.Get(_landEnum));
         InitGen(obj);
     }
 

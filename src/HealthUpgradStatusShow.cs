@@ -36,18 +36,18 @@ public class HealthUpgradStatusShow : MonoBehaviour
         foreach (Transform o in transform)
         {
             howMany--;
-            var image = o.GetComponent<Image>().color;
+            var color = o.GetComponent<Image>().color;
             if (howMany < 0)
             {
-                image.a = 0.2f;
+                color.a = 0.2f;
             }
             else
             {
-                image.a = 1f;
+                color.a = 1f;
             }
 
             // Color is a struct, so the changed copy must be written back.
-            o.GetComponent<Image>().color = image;
+            o.GetComponent<Image>().color = color;
         }
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class LoadRingShow : MonoBehaviour
 {
-    private float rate;
+    private float elapsed;
     private int ringMax = 20; //Max Ring Size
     private float totalTime = 3; //In Sec
     private Image _image;
@@ -17,7 +17,7 @@ public class LoadRingShow : MonoBehaviour
     {
         _image = GetComponent<Image>();
 
-        rate = 0;
+        elapsed = 0;
     }
 
     /// <summary>
@@ -26,12 +26,12 @@ public class LoadRingShow : MonoBehaviour
     /// </summary>
     void Update()
     {
-        rate += Time.deltaTime;
+        elapsed += Time.deltaTime;
 
-        transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one*ringMax, rate/totalTime);
+        transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one*ringMax, elapsed/totalTime);
 
         var color = _image.color;
-        color.a = Mathf.Lerp(color.a, 0, rate/totalTime);
+        color.a = Mathf.Lerp(color.a, 0, elapsed/totalTime);
         _image.color = color;
 
         // The Equal check catches the clamped end value of exactly 20, which > alone would miss.
@@ -58,7 +58,7 @@ public class LoadRingShow : MonoBehaviour
     /// </summary>
     private void ResetSizeAndColor()
     {
-        rate = 0;
+        elapsed = 0;
         transform.localScale = Vector3.zero;
         _image.color = Color.white;
     }

@@ -20,9 +20,9 @@ public class MusicVolumeShow : MonoBehaviour
     {
         // Snaps the slider up to eighths: 0.3 becomes ceil(2.4) = 3, which is 0.375. A click
         // sounds whenever the snapped value changes.
-        var ceilToInt = Mathf.CeilToInt(slider.normalizedValue * sector );
+        var step = Mathf.CeilToInt(slider.normalizedValue * sector );
 
-        slider.normalizedValue = ceilToInt / sector;
+        slider.normalizedValue = step / sector;
 
         if (!MathUtil.Equal(lastValue, slider.value))
         {

@@ -82,8 +82,8 @@ public class SkyCloudManage : CheckAndChangeBaseManager<SkyCloudManage> {
 
         foreach (var keyValuePair in typeCountDict)
         {
-            var typeIndex = keyValuePair.Value;
-            while (typeIndex-- > 0) {
+            var count = keyValuePair.Value;
+            while (count-- > 0) {
                 propList.Add(  keyValuePair.Key);
             }
         }

@@ -19,8 +19,8 @@ public class SoundVolumeShow : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-		var pos= Mathf.CeilToInt(slider.normalizedValue*sector);
-		slider.normalizedValue = pos / sector;
+		var step= Mathf.CeilToInt(slider.normalizedValue*sector);
+		slider.normalizedValue = step / sector;
 		// Plays the click sound only when the snapped value actually changes.
 		if (!MathUtil.Equal(lastValue, slider.value))
 		{

@@ -251,8 +251,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             }
             else
             {
-                string close = LangManager.GetDesc(60005);
-                UIManager.Instance.ShowCancelUIWithTitle(LangManager.GetDesc(60009), close);        
+                string notEnoughMsg = LangManager.GetDesc(60005);
+                UIManager.Instance.ShowCancelUIWithTitle(LangManager.GetDesc(60009), notEnoughMsg);        
             }
         }
 
@@ -280,7 +280,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             StartCoroutine(Cooling(10f));
         }
 
-        IEnumerator Cooling(float TimeTransformTime)
+        IEnumerator Cooling(float duration)
         {
             Image image = DiceBtn.GetComponent<Image>();
 
@@ -289,7 +289,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui
             while (factor < 1)
             {
                 var diff = Time.time - start;
-                factor = diff / TimeTransformTime;
+                factor = diff / duration;
                 image.fillAmount = factor;
                 // Updates about every 30 ms, so the last step can push factor a little over 1;
                 // fillAmount is then set to exactly 1.
