@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp1 : RecursiveRecycleGoRoot
 {
@@ -19,7 +20,7 @@ public class Comp1 : RecursiveRecycleGoRoot
 
     void Prepare()
     {
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.zero, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.zero, PrefabConstant.Ghost1);
     }
 
     void Update()

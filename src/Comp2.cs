@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp2 : RecursiveRecycleGoRoot
 {
@@ -17,10 +18,10 @@ public class Comp2 : RecursiveRecycleGoRoot
     void Prepare()
     {
         // A cross of four ghosts, each 20 units from the centre: up, down, left and right.
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*20, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*20, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.left*20, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.right*20, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*20, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*20, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.left*20, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.right*20, PrefabConstant.Ghost1);
     }
 
     void Update()

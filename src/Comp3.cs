@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp3 : RecursiveRecycleGoRoot
 {
@@ -17,10 +18,10 @@ public class Comp3 : RecursiveRecycleGoRoot
     void Prepare()
     {
         // Column at local y = 1, 20, 40, 60; the first ghost sits one unit above the root.
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*20, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*40, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*60, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*20, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*40, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*60, PrefabConstant.Ghost1);
     }
 
     void Update()

@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp4 : RecursiveRecycleGoRoot
 {
@@ -17,10 +18,10 @@ public class Comp4 : RecursiveRecycleGoRoot
     void Prepare()
     {
         // Column centred on the root at y = -30, -10, 10, 30, spaced 20 units apart.
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*30, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*10, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*10, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
-        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*30, "Prefabs/Gameplay/01.Sprites/Enemy/Ghost");
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*30, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.down*10, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*10, PrefabConstant.Ghost1);
+        ObjectPool.Instance.GetObjLocal(transform,Vector3.up*30, PrefabConstant.Ghost1);
     }
 
     void Update()

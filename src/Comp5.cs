@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp5 : RecursiveRecycleGoRoot
 {
@@ -18,7 +19,7 @@ public class Comp5 : RecursiveRecycleGoRoot
     void Prepare()
     {
         // Nests one element prefab at the origin rather than a ghost directly.
-        ObjectPool.Instance.GetObjLocal(transform, Vector3.zero, "Prefabs/Gameplay/02.Ambient/Comp/CompElement/Comp0");
+        ObjectPool.Instance.GetObjLocal(transform, Vector3.zero, PrefabConstant.Comp0);
     }
 
     public override void CleanSelf()

@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp6 : RecursiveRecycleGoRoot
 {
@@ -24,7 +25,7 @@ public class Comp6 : RecursiveRecycleGoRoot
         int distance = 150;
         for (int i = 0; i < count; ++i)
         {
-            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, "Prefabs/Gameplay/02.Ambient/Comp/CompElement/Comp5"); 
+            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, PrefabConstant.Comp5); 
             // Each arm gets phase π/6·i, so the arms start out of step.
             go.GetComponentInChildren<PatrolMove>().Param(distance, 0.02f, Mathf.PI / count * i);
             // 180 / count is integer division, which is exact for 6 and 4.

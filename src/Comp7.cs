@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp7 : RecursiveRecycleGoRoot
 {
@@ -20,7 +21,7 @@ public class Comp7 : RecursiveRecycleGoRoot
         int distance = 150;
         for (int i = 0; i < count; ++i)
         {
-            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, "Prefabs/Gameplay/02.Ambient/Comp/CompElement/Comp5"); 
+            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, PrefabConstant.Comp5); 
             // Phase π/4·i per arm, with 150 distance and 0.02 as the second argument.
             go.GetComponentInChildren<PatrolMove>().Param(distance, 0.02f, Mathf.PI / count * i);
             go.transform.localRotation = Quaternion.Euler(0, 0, 180 / count * i);

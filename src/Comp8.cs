@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 public class Comp8 : RecursiveRecycleGoRoot
 {
@@ -19,7 +20,7 @@ public class Comp8 : RecursiveRecycleGoRoot
         int distance = 150;
         for (int i = 0; i < count; ++i)
         {
-            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, "Prefabs/Gameplay/02.Ambient/Comp/CompElement/Comp5"); 
+            var go = ObjectPool.Instance.GetObjLocal(transform, Vector3.down * distance, PrefabConstant.Comp5); 
             // Spin comes from Rotate at speed 5; the patrol child stays fixed.
             go.GetComponent<Rotate>().speed = 5;
             go.GetComponentInChildren<PatrolMove>().transform.localPosition = Vector3.down * 30;

@@ -4,6 +4,7 @@ using _11SkyLegend.Scripts.Gameplay.game.spawn.@base;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
 using Random = System.Random;
+using brilerel;
 
 public class DropModule : MonoBehaviour, ICleanable
 {
@@ -17,9 +18,9 @@ public class DropModule : MonoBehaviour, ICleanable
     {
         holder = GameUtil.GetHolder().transform;
         // Listing the energy part twice weights it double against the coin in the index pick.
-        genPrefab.Add("Prefabs/Gameplay/03.Items/Coin");
-        genPrefab.Add("Prefabs/Gameplay/01.Sprites/Neutral/EnegyPart");
-        genPrefab.Add("Prefabs/Gameplay/01.Sprites/Neutral/EnegyPart");
+        genPrefab.Add(PrefabConstant.Coin);
+        genPrefab.Add(PrefabConstant.EnegyPart);
+        genPrefab.Add(PrefabConstant.EnegyPart);
     }
 
     // Start is called before the first frame update

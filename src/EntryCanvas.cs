@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
 using UnityEngine.UI;
+using brilerel;
 
 /// <summary>
 /// Intro overlay: stays black for darkTime, fades to clear over fadeTime, drops three rings, then
@@ -59,7 +60,7 @@ public class EntryCanvas : MonoBehaviour
         float y = Random.Range(_image.rectTransform.rect.yMin / 2, _image.rectTransform.rect.yMax / 2);
         Vector2 pos = new Vector2(x, y);
 
-        MonoSingletion<ObjectPool>.Instance.GetObjLocal(this.transform, pos, "Prefabs/Gameplay/09.Component/ImageRing");
+        MonoSingletion<ObjectPool>.Instance.GetObjLocal(this.transform, pos, PrefabConstant.DropRing);
     }
     private void DisableSelf()
     {

@@ -2,6 +2,7 @@ using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using System.Collections.Generic;
 using UnityEngine;
+using brilerel;
 
 /// <summary>
 /// Adds Boost objects at random positions within RadiusSize until the child count could reach
@@ -18,7 +19,7 @@ public class FlowPosGen : MonoBehaviour
     {
         // Runs on every enable, so the list gains a duplicate entry each time. That leaves the
         // choice of prefab unchanged.
-        prefabs.Add("Prefabs/Gameplay/01.Sprites/Neutral/Boost");
+        prefabs.Add(PrefabConstant.Boost);
 
         Gen();
     }

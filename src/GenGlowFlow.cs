@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.@base;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 /// <summary>
 /// Periodically spawns flow trails 400 units below this object, scattered within 100 units.
@@ -21,13 +22,13 @@ public class GenGlowFlow : MonoBehaviour, ICleanable
     {
         Vector2 pos = Random.insideUnitCircle * 100 + new Vector2(this.transform.position.x, this.transform.position.y - 400);
         // CleanSelf is called on the new trail as soon as it is fetched from the pool.
-        MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform, pos, "Prefabs/Gameplay/01.Sprites/Neutral/FlowTail").GetComponent<RiverTrailSprite>().CleanSelf();
+        MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform, pos, PrefabConstant.FlowTail).GetComponent<RiverTrailSprite>().CleanSelf();
     }
 
     private void GenFlowBoost()
     {
         Vector2 pos = Random.insideUnitCircle * 100 + new Vector2(this.transform.position.x, this.transform.position.y - 400);
-        MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform, pos, "Prefabs/Gameplay/01.Sprites/Neutral/FlowTailBoost").GetComponent<RiverTrailSprite>().CleanSelf();
+        MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform, pos, PrefabConstant.FlowTailBoost).GetComponent<RiverTrailSprite>().CleanSelf();
     }
 
     public void CleanSelf()

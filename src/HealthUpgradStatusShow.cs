@@ -7,7 +7,7 @@ public class HealthUpgradStatusShow : MonoBehaviour
 {
 
     /// <summary>
-    /// Shows the first Constant.maxHealth children. With maxHealth 6, children 0-5 are active.
+    /// Shows the first Constant.maxHealth children. With maxHealth 3, children 0-2 are active.
     /// </summary>
     private void Start()
     {

@@ -1,5 +1,6 @@
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 /// <summary>在游戏初期生成一些水流用于Check水流 在游戏展示中也使用了！</summary>
 public class InitGenFlow : MonoBehaviour
@@ -26,7 +27,7 @@ public class InitGenFlow : MonoBehaviour
         var pos = Random.insideUnitCircle * 50 + new Vector2(transform.position.x, transform.position.y - 50);
         var flow = MonoSingletion<ObjectPool>.Instance.GetObj(
             GameUtil.GetHolder().transform, pos,
-            "Prefabs/Gameplay/01.Sprites/Neutral/FlowTail");
+            PrefabConstant.FlowTail);
         flow.GetComponent<RiverTrailSprite>().CleanSelf();
     }
     
@@ -35,7 +36,7 @@ public class InitGenFlow : MonoBehaviour
         var pos = Random.insideUnitCircle * 100 + new Vector2(transform.position.x, transform.position.y - 50);
         var flow = MonoSingletion<ObjectPool>.Instance.GetObj(
             GameUtil.GetHolder().transform, pos,
-            "Prefabs/Gameplay/01.Sprites/Neutral/FlowTailBoost");
+            PrefabConstant.FlowTailBoost);
         flow.GetComponent<RiverTrailSprite>().CleanSelf();
     }
 }

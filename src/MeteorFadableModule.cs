@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 /// <inheritdoc />
 public class MeteorFadableModule : FadableModule
@@ -60,7 +61,7 @@ public class MeteorFadableModule : FadableModule
                        Vector3.forward * depth;
 
         var meteor = MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform,
-            worldPos, "Prefabs/Gameplay/02.Ambient/Ambient/Meteor");
+            worldPos, PrefabConstant.Meteor);
         meteor.GetComponent<MeteorSpriteController>().Fire(direct);
     }
 }

@@ -58,13 +58,13 @@ namespace DranoVel
 
         public void SaveData()
         {
-            StoreManager.instance.SetRoleData("account:crystal_cnt", Coins);
+            StoreManager.instance.SetRoleData(StoreKey.crystal_cnt, Coins);
         }
 
         public void ReadAndPrepareData()
         {
             // Loaded under the same key that SaveData writes.
-            Coins = StoreManager.instance.GetInt("account:crystal_cnt");
+            Coins = StoreManager.instance.GetInt(StoreKey.crystal_cnt);
         }
     }
 }

@@ -7,6 +7,7 @@ using _11SkyLegend.Scripts.Gameplay.game.util;
 using _11SkyLegend.Scripts.Gameplay.store;
 using Endless_Missiles.Scripts.Gameplay.ui.joystick;
 using UnityEngine;
+using brilerel;
 
 namespace DranoVel
 {
@@ -168,7 +169,7 @@ namespace DranoVel
             SceneSingleton<CameraEffet>.Instance.AsynShake();
 
             MonoSingletion<ObjectPool>.Instance.GetObj(GameUtil.GetHolder().transform, point,
-                "Prefabs/Gameplay/05.Effect/DamageFog");
+                PrefabConstant.DamageFog);
             
         }
         
@@ -178,7 +179,7 @@ namespace DranoVel
             GameObject effect = MonoSingletion<ObjectPool>.Instance.GetObj(
                 this.gameObject.transform,
                 Vector3.zero,
-                "Prefabs/Gameplay/05.Effect/DamageTail"
+                PrefabConstant.DamageTrail
             );
             // Placed at this object's origin first; setting parent keeps the world position.
             effect.transform.localPosition = Vector3.zero;

@@ -54,11 +54,11 @@ namespace _11SkyLegend.Scripts.Gameplay
         /// </summary>
         public bool IsMaxEnegy()
         {
-            return 6 <= MaxEnegy ;
+            return Constant.maxEnegy <= MaxEnegy;
         }
         public bool IsMaxHealth()
         {
-            return 3 <= MaxHealth;
+            return Constant.maxHealth <= MaxHealth;
         }
 
         public int getMaxEnegy()

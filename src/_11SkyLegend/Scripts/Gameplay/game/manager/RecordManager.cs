@@ -113,27 +113,27 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         {
             // The key names must match those read in ReadAndPrepareData or values load as
             // different fields.
-            StoreManager.instance.SetStatic("static:dash_cnt", Instance.dash_count);
-            StoreManager.instance.SetStatic("static:pop_cnt", Instance.pop_count);
-            StoreManager.instance.SetStatic("static:injured_cnt", Instance.injured);
-            StoreManager.instance.SetStatic("static:boost_get_cnt", Instance.boost_get);
+            StoreManager.instance.SetStatic(StoreKey.dash_cnt, Instance.dash_count);
+            StoreManager.instance.SetStatic(StoreKey.pop_cnt, Instance.pop_count);
+            StoreManager.instance.SetStatic(StoreKey.injured_cnt, Instance.injured);
+            StoreManager.instance.SetStatic(StoreKey.boost_get_cnt, Instance.boost_get);
             // enemy_destroy is stored under the "ghost_destroy_cnt" key.
-            StoreManager.instance.SetStatic("static:ghost_destroy_cnt", Instance.enemy_destroy);
-            StoreManager.instance.SetStatic("static:highest_score", Instance.highest_score);
-            StoreManager.instance.SetStatic("static:max_distance", Instance.max_distance);
-            StoreManager.instance.SetStatic("static:total_distance", Instance.total_distance);
+            StoreManager.instance.SetStatic(StoreKey.ghost_destroy_cnt, Instance.enemy_destroy);
+            StoreManager.instance.SetStatic(StoreKey.highest_score, Instance.highest_score);
+            StoreManager.instance.SetStatic(StoreKey.max_distance, Instance.max_distance);
+            StoreManager.instance.SetStatic(StoreKey.total_distance, Instance.total_distance);
         }
 
         public void ReadAndPrepareData()
         {
-            boost_get = StoreManager.instance.GetInt("static:boost_get_cnt");
-            enemy_destroy = StoreManager.instance.GetInt("static:ghost_destroy_cnt");
-            injured = StoreManager.instance.GetInt("static:injured_cnt");
-            dash_count = StoreManager.instance.GetInt("static:dash_cnt");
-            pop_count = StoreManager.instance.GetInt("static:pop_cnt");
-            total_distance = StoreManager.instance.GetInt("static:total_distance");
-            max_distance = StoreManager.instance.GetInt("static:max_distance");
-            highest_score = StoreManager.instance.GetInt("static:highest_score");
+            boost_get = StoreManager.instance.GetInt(StoreKey.boost_get_cnt);
+            enemy_destroy = StoreManager.instance.GetInt(StoreKey.ghost_destroy_cnt);
+            injured = StoreManager.instance.GetInt(StoreKey.injured_cnt);
+            dash_count = StoreManager.instance.GetInt(StoreKey.dash_cnt);
+            pop_count = StoreManager.instance.GetInt(StoreKey.pop_cnt);
+            total_distance = StoreManager.instance.GetInt(StoreKey.total_distance);
+            max_distance = StoreManager.instance.GetInt(StoreKey.max_distance);
+            highest_score = StoreManager.instance.GetInt(StoreKey.highest_score);
         }
     }
 }

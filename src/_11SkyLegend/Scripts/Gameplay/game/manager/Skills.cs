@@ -8,6 +8,7 @@ using DranoVel;
 using brilerel.util;
 using UnityEngine;
 using AsyncUtil = _11SkyLegend.Scripts.Gameplay.game.util.AsyncUtil;
+using brilerel;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.manager
 {
@@ -74,7 +75,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         private void CreateShield()
         {
             GameObject player = GameUtil.GetPlayer();
-            ObjectPool.Instance.GetObj("Prefabs/Gameplay/03.Items/Shield", player.transform.position);
+            ObjectPool.Instance.GetObj(PrefabConstant.Shield, player.transform.position);
         }
 
         public override bool Use_Consume()

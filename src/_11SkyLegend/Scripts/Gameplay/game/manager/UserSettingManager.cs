@@ -54,31 +54,31 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
         public void SaveData()
         {
             // Keys must match those read in ReadAndPrepareData.
-            StoreManager.instance.SetSetting("setting:healthBar", healthBarOn);
-            StoreManager.instance.SetSetting("setting:dice_on", diceEnable);
-            StoreManager.instance.SetSetting("setting:zen_on", zenEnable);
-            StoreManager.instance.SetInt("setting:lang_select", langSelect);
+            StoreManager.instance.SetSetting(StoreKey.health_bar_on, healthBarOn);
+            StoreManager.instance.SetSetting(StoreKey.dice_on, diceEnable);
+            StoreManager.instance.SetSetting(StoreKey.zen_on, zenEnable);
+            StoreManager.instance.SetInt(StoreKey.lang_select, langSelect);
 
-            StoreManager.instance.SetSetting("setting:music_on", music);
-            StoreManager.instance.SetSetting("setting:sound_on", sound);
+            StoreManager.instance.SetSetting(StoreKey.music_on, music);
+            StoreManager.instance.SetSetting(StoreKey.sound_on, sound);
 
-            StoreManager.instance.SetFloat("setting:music_volume", musicVolume);
-            StoreManager.instance.SetFloat("setting:sound_volume", soundVolume);
+            StoreManager.instance.SetFloat(StoreKey.music_volume, musicVolume);
+            StoreManager.instance.SetFloat(StoreKey.sound_volume, soundVolume);
         }
 
         public void ReadAndPrepareData()
         {
-            healthBarOn = StoreManager.instance.GetSetting("setting:healthBar");
-            diceEnable = StoreManager.instance.GetSetting("setting:dice_on");
-            zenEnable = StoreManager.instance.GetSetting("setting:zen_on");
-            langSelect = StoreManager.instance.GetInt("setting:lang_select");
+            healthBarOn = StoreManager.instance.GetSetting(StoreKey.health_bar_on);
+            diceEnable = StoreManager.instance.GetSetting(StoreKey.dice_on);
+            zenEnable = StoreManager.instance.GetSetting(StoreKey.zen_on);
+            langSelect = StoreManager.instance.GetInt(StoreKey.lang_select);
 
-            music = StoreManager.instance.GetSetting("setting:music_on");
-            sound = StoreManager.instance.GetSetting("setting:sound_on");
+            music = StoreManager.instance.GetSetting(StoreKey.music_on);
+            sound = StoreManager.instance.GetSetting(StoreKey.sound_on);
 
 
-            musicVolume = StoreManager.instance.GetFloat("setting:music_volume");
-            soundVolume = StoreManager.instance.GetFloat("setting:sound_volume");
+            musicVolume = StoreManager.instance.GetFloat(StoreKey.music_volume);
+            soundVolume = StoreManager.instance.GetFloat(StoreKey.sound_volume);
         }
 
 

@@ -1,4 +1,5 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using brilerel;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.spawn
 {
@@ -9,7 +10,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
     {
         public override string GetPrefabPath()
         {
-            return "Prefabs/Gameplay/02.Ambient/Ambient/ZenAmbCube";
+            return PrefabConstant.FlowPosCube;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.spawn
 {
@@ -14,7 +15,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
         /// </summary>
         public override string GetPrefabPath()
         {
-            return "Prefabs/Gameplay/02.Ambient/Ambient/SpawnCubeGenAm";
+            return PrefabConstant.SpawnCubeGenAm;
         }
 
     }

@@ -1,4 +1,5 @@
 using _11SkyLegend.Scripts.Gameplay.game.spawn.combine;
+using brilerel;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.spawn
 {
@@ -12,7 +13,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
         /// </summary>
         public override string GetPrefabPath()
         {
-            return "Prefabs/Gameplay/02.Ambient/Ambient/SpawnCubeGenAm4Zen";
+            return PrefabConstant.SpawnCubeGenAm4Zen;
         }
 
     }

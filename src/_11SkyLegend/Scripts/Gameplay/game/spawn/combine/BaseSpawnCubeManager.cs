@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using _11SkyLegend.Scripts.Gameplay.game.util;
 using UnityEngine;
+using brilerel;
 
 namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 {
@@ -205,9 +206,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             // The player's own cell gets the empty variant of this ambient prefab so nothing
             // spawns right at the player.
             if (GetPlayCubeNo().Equals(cubePos) &&
-                prefabPath.Equals("Prefabs/Gameplay/02.Ambient/Ambient/SpawnCubeGenAm"))
+                prefabPath.Equals(PrefabConstant.SpawnCubeGenAm))
             {
-                prefabPath = "Prefabs/Gameplay/02.Ambient/Ambient/SpawnCubeGenAmEmpty";
+                prefabPath = PrefabConstant.SpawnCubeGenAmEmpty;
             }
 
             GameObject
