@@ -24,7 +24,7 @@ public class DecDistanceShow : MonoBehaviour
             minus = true;
         }
         m = Math.Abs(m);
-        if (Math.Abs(m) < 1000)
+        if (m < 1000)
         {
             text.text = m + " m";
         }

@@ -45,12 +45,9 @@ public class EntryCanvas : MonoBehaviour
     private void ChangeAlpha()
     {
         LastTime += Time.deltaTime;
-        Color color = _image.color;
-
         // Past fadeTime the ratio goes above 1, and Color.Lerp clamps it, so the colour stays
         // clear.
-        color = Color.Lerp(Color.black, Color.clear, LastTime / fadeTime);
-        _image.color = color;
+        _image.color = Color.Lerp(Color.black, Color.clear, LastTime / fadeTime);
     }
 
     private void RandomDrop()

@@ -1,6 +1,5 @@
 using _11SkyLegend.Scripts.Gameplay.game.sprite.move;
 using _11SkyLegend.Scripts.Gameplay.game.util;
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -46,7 +45,7 @@ public class FlowPosDetector : MonoBehaviour
             {
                 shouldRemove.Add(c);
             }
-            else if (Math.Abs(Vector2.Distance(c.transform.position, transform.position)) < minDistance)
+            else if (Vector2.Distance(c.transform.position, transform.position) < minDistance)
             {
                 shouldRemove.Add(c);
             }

@@ -17,7 +17,7 @@ public class FlowPosDetector2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        FlowPos target = FindNextFlowPos();
+        FindNextFlowPos();
     }
 
     FlowPos FindNextFlowPos()

@@ -15,8 +15,7 @@ public class MeteorSpriteController : RecursiveRecycleGoRoot
     /// </summary>
     public void Fire(Vector3 direct)
     {
-        var vector3 = direct.normalized * speed;
-        GetComponent<Rigidbody>().velocity = vector3;
+        GetComponent<Rigidbody>().velocity = direct.normalized * speed;
         AsyncUtil.Delay(lifeTime, StopMotion);
         AsyncUtil.Delay(lifeTime + 1, RootRecycleSelf);
     }

@@ -35,9 +35,8 @@ public class OutForceReceiver : MonoBehaviour
             return;
         }
 
-        var transformPosition = targetSprite.transform.position;
         // Puts target 100 units from the followed sprite, along the force direction.
-        var position = transformPosition + outForce.normalized * 100;
+        var position = targetSprite.transform.position + outForce.normalized * 100;
         if (target != null)
         {
             target.position = position;

@@ -11,8 +11,7 @@ public class ParticleOptimize : MonoBehaviour
     /// </summary>
     void Start()
     {
-        var component = GetComponent<ParticleSystemRenderer>();
-        component.sortingOrder = MathUtil.Range(min_layer, max_layer);
+        GetComponent<ParticleSystemRenderer>().sortingOrder = MathUtil.Range(min_layer, max_layer);
     }
 
     void Update()

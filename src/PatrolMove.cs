@@ -25,11 +25,11 @@ public class PatrolMove : MonoBehaviour
         {
             // A sine offset on one local axis with amplitude scale and period 2/frequncy seconds,
             // so 0.2 gives 10 s. The other axes are held at 0.
-            transform.localPosition = new Vector3((float)(Mathf.Sin(Mathf.PI * Time.time * frequncy + rnd) * scale), 0, 0);
+            transform.localPosition = new Vector3(Mathf.Sin(Mathf.PI * Time.time * frequncy + rnd) * scale, 0, 0);
         }
         else
         {
-            transform.localPosition = new Vector3(0, (float)(Mathf.Sin(Mathf.PI * Time.time * frequncy + rnd) * scale), 0);
+            transform.localPosition = new Vector3(0, Mathf.Sin(Mathf.PI * Time.time * frequncy + rnd) * scale, 0);
         }
     }
 

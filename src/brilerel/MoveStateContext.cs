@@ -121,8 +121,7 @@ namespace brilerel {
 
         private void UpdateVelocity(Vector2 direction, float speed) {
             Vector2 up = rigidbody.transform.up;
-            var target = direction;
-            float angle = VectorUtil.GetZRotateAngle(up, target);
+            float angle = VectorUtil.GetZRotateAngle(up, direction);
             // Velocity always points along the current facing; the body turns toward the target
             // through angular velocity, so the bird flies an arc.
             rigidbody.angularVelocity = new Vector3(0, 0, angle * Time.deltaTime * 2);

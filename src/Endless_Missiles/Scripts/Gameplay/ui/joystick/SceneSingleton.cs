@@ -16,7 +16,7 @@ namespace Endless_Missiles.Scripts.Gameplay.ui.joystick
 			{
 				if (SceneSingleton<T>.instance == null)
 				{
-					SceneSingleton<T>.instance = (T)((object)UnityEngine.Object.FindObjectOfType(typeof(T)));
+					SceneSingleton<T>.instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 					// Logs an error and returns null when the scene has no T, so callers still
 					// have to handle null.
 					if (SceneSingleton<T>.instance == null)

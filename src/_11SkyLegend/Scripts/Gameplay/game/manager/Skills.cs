@@ -116,7 +116,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.manager
 
         public override void UseEffect()
         {
-            AsyncUtil.Asyn(new AsyncUtil.Task(CreatePop));
+            AsyncUtil.Asyn(CreatePop);
         }
 
         public override bool Use_Consume()

@@ -20,7 +20,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sound
                 return;
             }
             AsyncUtil.ScheduleDoWithRef(5f, 
-                15f, new AsyncUtil.Task(OneThunder), thunderTask);
+                15f, OneThunder, thunderTask);
         }
 
         public override void StopSoundGradually()
@@ -44,7 +44,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.sound
         {
             // Each scheduled tick plays one clap after a random extra delay of
             // MathUtil.Range(1,10).
-            var coroutine = AsyncUtil.Delay(MathUtil.Range(1,10), new AsyncUtil.Task(OneThunderNow));
+            var coroutine = AsyncUtil.Delay(MathUtil.Range(1,10), OneThunderNow);
             // Delayed tasks go in the same list so StopSoundGradually can cancel them.
             thunderTask.Add(coroutine);
         }

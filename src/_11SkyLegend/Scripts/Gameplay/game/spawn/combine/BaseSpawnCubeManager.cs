@@ -164,9 +164,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
                 return GetPosNo(GameUtil.GetPlayer().transform.position);
             }
 
-            var transformPosition = GameUtil.GetPlayer().GetComponent<PlayerController>().transform.position;
-
-            return GetPosNo(transformPosition);
+            return GetPosNo(GameUtil.GetPlayer().GetComponent<PlayerController>().transform.position);
         }
 
         protected V2Pair GetPosNo(Vector2 position)
@@ -184,7 +182,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             if (!cubers.ContainsKey(v2Pair))
             {
                 var coroutine =
-                    AsyncUtil.Asyn(new AsyncUtil.TaskParamV2Pair(GenCubeAndAdd), v2Pair, delay);
+                    AsyncUtil.Asyn(GenCubeAndAdd, v2Pair, delay);
                 CoroutineHolder.Add(coroutine);
                 return true;
             }

@@ -95,10 +95,8 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 
         private string GetPrefabPath()
         {
-            var GetPrefabName = this.GetPrefabName();
-
             return
-                "Prefabs/Gameplay/02.Ambient/Comp/CompElement/" + GetPrefabName;
+                "Prefabs/Gameplay/02.Ambient/Comp/CompElement/" + GetPrefabName();
         }
 
         private string GetPrefabName()

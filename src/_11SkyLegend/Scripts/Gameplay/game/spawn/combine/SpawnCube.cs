@@ -78,7 +78,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
             var LocalGen = new Vector3(CubeSize, CubeSize, CubeSize / 4);
             var cubeSize = new Vector3(CubeSize, CubeSize, CubeSize);
             var boxCollider = GetComponent<BoxCollider>();
-            boxCollider.size = boxCollider.size = cubeSize;
+            boxCollider.size = cubeSize;
             foreach (var spawner in GetComponents<ISpawner>())
             {
                 spawner.Spawn(LocalGen);

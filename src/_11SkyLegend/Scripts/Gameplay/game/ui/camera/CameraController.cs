@@ -72,12 +72,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.ui.camera
             // used.
             var maxWithTimeSpeed =
                 Mathf.Lerp(
-                    MinDegreeSpeed * 1.0f,
+                    MinDegreeSpeed,
                     MaxDegreeSpeed, passingTime / 5f);
 
             float speed = Mathf.Min(
                 Mathf.Lerp(
-                    MinDegreeSpeed * 1.0f,
+                    MinDegreeSpeed,
                     MaxDegreeSpeed,
                     Math.Abs(cameraUpDegree / 90.0f))
                 , maxWithTimeSpeed);
