@@ -37,7 +37,7 @@ public class FarClean : MonoBehaviour, ICleanable
     }
 
     /// <summary>
-    /// Only DisCheckAndCleanTask is stopped here, and the shown code never assigns it.
+    /// Only DisCheckAndCleanTask is stopped here, and nothing assigns it.
     /// </summary>
     public void CleanSelf()
     {
