@@ -49,7 +49,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
             }
         }
 
-        protected virtual void UpdateShowWithLeftRate(float f)
+        protected virtual void UpdateShowWithLeftRate(float leftRate)
         {
         }
 

@@ -35,21 +35,21 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
             ObjectPool.Instance.RecycleCleanStatusAsGoRoot(gameObject);
         }
 
-        protected override void UpdateShowWithLeftRate(float f)
+        protected override void UpdateShowWithLeftRate(float leftRate)
         {
-            ColorAlpha(f);
+            ColorAlpha(leftRate);
         }
 
-        private void emiting(float f)
+        private void emiting(float leftRate)
         {
-            if (f < emittingThreshold)
+            if (leftRate < emittingThreshold)
             {
                 GetComponentInChildren<TrailRenderer>().emitting = false;
             }
         }
 
 
-        private void ColorAlpha(float f)
+        private void ColorAlpha(float leftRate)
         {
             TrailRenderer trailRenderer = GetComponentInChildren<TrailRenderer>();
             if (trailRenderer == null)
@@ -59,9 +59,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
 
             // Fade-in above rate 0.6: rate 0.8 gives alpha (0.2/0.4)*0.5 = 0.25, reaching 0.5 at
             // 0.6.
-            if (f > fadeInMin)
+            if (leftRate > fadeInMin)
             {
-                float alpha = (1 - f) / (1 - fadeInMin) * normalAlpha;
+                float alpha = (1 - leftRate) / (1 - fadeInMin) * normalAlpha;
                 Color startColor = trailRenderer.startColor;
                 startColor.a = alpha;
                 trailRenderer.startColor = startColor;
@@ -72,9 +72,9 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
             }
 
             // Fade-out below rate 0.4: rate 0.2 gives 0.25, reaching 0 at 0.
-            if (f < fadeOutMax)
+            if (leftRate < fadeOutMax)
             {
-                float alpha = f / fadeOutMax * normalAlpha;
+                float alpha = leftRate / fadeOutMax * normalAlpha;
                 Color startColor = trailRenderer.startColor;
                 startColor.a = alpha;
                 trailRenderer.startColor = startColor;

@@ -8,7 +8,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.common
 	/// </summary>
 	public class UICountDown : CountDownLiftCycle
     {
-        protected override void UpdateShowWithLeftRate(float f)
+        protected override void UpdateShowWithLeftRate(float leftRate)
         {
             // The color is copied out, changed and written back because Text.color returns a
             // struct copy.

@@ -21,12 +21,12 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn
         {
             V2Pair playCubeNo = GetPlayCubeNo();
             V2Pair posNo = GetPosNo((util.GameUtil.GetStartPos()));
-            int c = 0;
+            int delay = 0;
             for (int i = -yMin_spawnCubeSizeRadius; i <= spawnCubeSizeRadius; i++)
             {
-                if (addIfAbsent(posNo.x, playCubeNo.y + i, c))
+                if (addIfAbsent(posNo.x, playCubeNo.y + i, delay))
                 {
-                    c++;
+                    delay++;
                 }
             }
         }

@@ -139,15 +139,15 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
                 {
                     // Delay grows with distance so far cells appear later, e.g. i=1, j=2 gives 1 +
                     // 1.4 = 2.4.
-                    var mathAbs = System.Math.Abs(i) + System.Math.Abs(j) * 0.7f;
+                    var delay = System.Math.Abs(i) + System.Math.Abs(j) * 0.7f;
                     if (instant)
                     {
-                        mathAbs = 0;
+                        delay = 0;
                     }
 
                     // addIfAbsent only checks the map, so a cell queued but not yet created may be
                     // queued again; GenCubeAndAdd checks again.
-                    if (addIfAbsent(playCubeNo.x + i, playCubeNo.y + j, mathAbs))
+                    if (addIfAbsent(playCubeNo.x + i, playCubeNo.y + j, delay))
                     {
                         genCount++;
                     }
@@ -217,7 +217,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
                 );
             // The cell position must be set before Init, which spawns children relative to it.
             cube.transform.position = new Vector3(cubePos.x * CubeSize, cubePos.y * CubeSize, transform.position.z);
-            cube.GetComponent<SpawnCube>().addCubePos(cubePos);
+            cube.GetComponent<SpawnCube>().setCubePos(cubePos);
             cube.GetComponent<SpawnCube>().Init(this);
             if (cubers.ContainsKey(cubePos))
             {

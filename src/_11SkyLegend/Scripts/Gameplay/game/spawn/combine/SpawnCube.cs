@@ -30,25 +30,25 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
         /// <summary>
         /// Both enter and exit refresh, so crossing any cell border updates the grid.
         /// </summary>
-        private void OnTriggerEnter(Collider collision)
+        private void OnTriggerEnter(Collider other)
         {
-            if (collision.CompareTag("Player") && _baseSpawnCubeManager != null)
+            if (other.CompareTag("Player") && _baseSpawnCubeManager != null)
             {
                 _baseSpawnCubeManager.CubesUpdate();
             }
         }
 
-        private void OnTriggerExit(Collider collision)
+        private void OnTriggerExit(Collider other)
         {
-            if (collision.CompareTag("Player") && _baseSpawnCubeManager != null)
+            if (other.CompareTag("Player") && _baseSpawnCubeManager != null)
             {
                 _baseSpawnCubeManager.CubesUpdate();
             }
         }
 
-        internal void addCubePos(V2Pair vector2)
+        internal void setCubePos(V2Pair pos)
         {
-            cubePos = vector2;
+            cubePos = pos;
         }
 
         private void OnDrawGizmos()
@@ -87,7 +87,7 @@ namespace _11SkyLegend.Scripts.Gameplay.game.spawn.combine
 
         public override void CleanSelf()
         {
-            // Clearing the position keeps a reused cell from showing a stale one until addCubePos.
+            // Clearing the position keeps a reused cell from showing a stale one until setCubePos.
             cubePos = null;
         }
     }
