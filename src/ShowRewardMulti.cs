@@ -1,9 +1,7 @@
-using System.Text;
-
 public class ShowRewardMulti : BaseTxtUpdateShow
 {
     protected override string GetStr()
     {
-        return "" + new StringBuilder().Append(MultiRewardManager.Instance.multi);
+        return "" + MultiRewardManager.Instance.multi;
     }
 }

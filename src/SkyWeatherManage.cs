@@ -65,12 +65,12 @@ public class SkyWeatherManage : CheckAndChangeBaseManager<SkyWeatherManage>
             prop.Add(2, 10);
             prop.Add(0, 80);
         }
-        foreach (var i in prop)
+        foreach (var entry in prop)
         {
             // Each key is added once per unit of weight. With 80 the list holds 80 clear entries,
             // so a uniform draw gives 80% clear.
-            var val = i.Value;
-            while (val-- > 0) propList.Add(i.Key);
+            var count = entry.Value;
+            while (count-- > 0) propList.Add(entry.Key);
         }
     }
 
